@@ -1,0 +1,46 @@
+using Autodesk.Revit.DB;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
+
+namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+{
+    public class FloorProbeFamilyCreation : FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH
+    {
+        private readonly FloorProbeProperties floorProbeProperties;
+
+        /// <summary>
+        /// properties must not be null. Line 159 dereferences it with no check, so null surfaces as
+        /// a NullReferenceException.
+        /// </summary>
+        public FloorProbeFamilyCreation(Document document, FloorProbeProperties properties, KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN library, FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EFIIODLPNKMIPEHDOLHBINFPAOHOMAMFLDKL options, bool hosted, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings)
+            : base(document, library, options, hosted, settings)
+        {
+            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            floorProbeProperties = properties;
+            // The base family version comes from the product data, so it has to be set during
+            // construction.
+            BaseFamilyVersion = properties.BaseFamilyVersion;
+        }
+
+        protected override string FamilyName => floorProbeProperties.FamilyName;
+
+        protected override Family MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME()
+        {
+            // The family file path is resolved by family name alone; the hosted flag does not
+            // affect which file is chosen for floor probes.
+            string text = DownloadManager.LCFIKIBIJAANEILBBLEFAGIILCPKPPHKOICN(FamilyName);
+            // The file is opened as a separate document, and the family is then loaded from it
+            // into the target project document.
+            Document document = Document.Application.OpenDocumentFile(text);
+            try
+            {
+                return document.LoadFamily(Document, GEPMHJEMPOFKIBIHHEOCIFDKGDDCFBALPDFE.HGNCBAOIGLICOBOLIOMIDGAJJIEIGBLJDMOP.DKHGOLGEJKLOFKEOJCIHKPAGKOJLDBPGOBAB());
+            }
+            finally
+            {
+                // The finally block closes the opened family file without saving, even when
+                // LoadFamily throws, so no source document is left open.
+                document.Close(false);
+            }
+        }
+    }
+}

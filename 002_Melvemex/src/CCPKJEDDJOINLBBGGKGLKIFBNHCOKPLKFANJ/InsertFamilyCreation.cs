@@ -1,0 +1,44 @@
+using System;
+using Autodesk.Revit.DB;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
+
+namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+{
+    public class InsertFamilyCreation : FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH
+    {
+        private readonly InsertProperties insertProperties;
+
+        /// <summary>
+        /// Note the parameter order: hosted comes before options here, which is the reverse of
+        /// FloorProbeFamilyCreation.
+        /// </summary>
+        public InsertFamilyCreation(Document document, InsertProperties properties, KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN library, bool hosted, FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EFIIODLPNKMIPEHDOLHBINFPAOHOMAMFLDKL options, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings)
+            : base(document, library, options, hosted, settings)
+        {
+            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            // Insert data is required; null is rejected before BaseFamilyVersion reads it.
+            insertProperties = properties ?? throw new ArgumentNullException (GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247890));
+            BaseFamilyVersion = properties.BaseFamilyVersion;
+        }
+
+        protected override string FamilyName => insertProperties.FamilyName;
+
+        protected override Family MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME ()
+        {
+            // The file path depends on both Hosted and FamilyName, so hosted and unhosted inserts
+            // can resolve to different family files.
+            string text = DownloadManager.DJCDIPNLLBNEDGEAOJNMFFFDHBKEPJLMPFIK (Hosted, FamilyName);
+            Document document = Document.Application.OpenDocumentFile(text);
+            try
+            {
+                return document.LoadFamily(Document, GEPMHJEMPOFKIBIHHEOCIFDKGDDCFBALPDFE.HGNCBAOIGLICOBOLIOMIDGAJJIEIGBLJDMOP.DKHGOLGEJKLOFKEOJCIHKPAGKOJLDBPGOBAB());
+            }
+            finally
+            {
+                // The source family file is always closed without saving, whether or not the load
+                // succeeds.
+                document.Close(false);
+            }
+        }
+    }
+}

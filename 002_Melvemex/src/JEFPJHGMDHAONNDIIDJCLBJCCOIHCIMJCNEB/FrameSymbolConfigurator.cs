@@ -1,0 +1,102 @@
+using System;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
+using Melvemex.SwitchRangeConfigurator.Shared.Enums;
+
+namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
+{
+    public class FrameSymbolConfigurator : EHHLCEEFPBIGFFCIENJBLLGLKFGNIHCMLIOH
+    {
+        protected readonly FrameProperties frameProperties;
+        protected readonly bool isHosted;
+
+        /// <summary>
+        /// Frame data is required; a null properties argument fails here rather than later, when
+        /// the symbol is filled inside the transaction.
+        /// </summary>
+        public FrameSymbolConfigurator (Autodesk.Revit.DB.Family family, FrameProperties properties, bool hosted, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings) : base(family, settings)
+        {
+            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            if (properties == null)
+            {
+                throw new ArgumentNullException (GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (244796));
+            }
+
+            frameProperties = properties;
+            isHosted = hosted;
+        }
+
+        protected override string FamilySymbolName => frameProperties.FamilySymbolName;
+
+        /// <summary>
+        /// All writes to the symbol happen in one named transaction on the symbol's document, so
+        /// the parameters change together or not at all.
+        /// </summary>
+        public override void DOHIDLIPBHFAMACKPJPIBCBDHLNMEPKOJANB (Autodesk.Revit.DB.FamilySymbol familySymbol)
+        {
+            var elementProxy = new EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO (familySymbol);
+            string text = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247746);
+
+            MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL.ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD.Wrap (familySymbol.Document, text, delegate
+            {
+                // Orientation is written before the product data. The rotation argument of 0.0
+                // only matters for hosted frames; for unhosted ones ApplyOrientation ignores it.
+                ApplyOrientation(elementProxy, isHosted, frameProperties, 0.0);
+                elementProxy.DCAMLGPNEIEMCODAILEHKLBKOMMFCNFOIEAL (frameProperties.Manufacturer);
+                elementProxy.NALFFKEAIMPNBLBLHIPKKPBBEOKJNODDHENF (frameProperties.Series);
+                elementProxy.OMHIGBBCGKOJOKMOPEBOKHOJGHAIPALCONIL (frameProperties.FrameType);
+                // ArticleType goes into two separate parameters, and ArticleDescription below does
+                // the same; both setters must keep getting the same value.
+                elementProxy.OMEPLCJLOBBKIMOHFHMGPFJNAHJBCJFHMKKL (frameProperties.ArticleType);
+                elementProxy.IIODGPCDDKAKAPGJOKHFFGEAMBMKHPPAIHMI (frameProperties.ArticleType);
+                elementProxy.BEIKNFPHHEADEJCLFKBFIPEJCBOBBKGGKOLE (frameProperties.ArticleDescription);
+                elementProxy.BOPIDMIBDNIFHAAAPKKNHHFKICNDOLPLEHEA (frameProperties.ArticleDescription);
+                elementProxy.IEAKLLBEFOCDBDDLMHOFNPEIEEHGGAGHGNIH (frameProperties.GTIN);
+                elementProxy.EENJNFDBEPPFPMAIJDCDHFFCINJANGFDACMN (frameProperties.GLN);
+                elementProxy.MHHIENHCFBMEJMOIHIGAOADKAALKMPJDFGIF (frameProperties.ETIM);
+                elementProxy.LPEBOCPLNENMPPAHBNGDIOOJJENBNMGNJLOG (frameProperties.ManufacturerArticleNumber);
+                elementProxy.PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD (frameProperties.ManufacturerType);
+                // The material is resolved against the family's document, not the symbol's, and
+                // the resolved Material object is what gets assigned.
+                Autodesk.Revit.DB.Material material = new KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.ECCEOMEGGBIMBDIIHIDBFNONCNOPCMLBGCGI (Family.Document).GBHOKONJLIFEICGDPEFGLDONACNEECDEOFCO (frameProperties.Material);
+                elementProxy.KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE (material);
+                elementProxy.EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL (frameProperties.ManufacturerURL);
+                elementProxy.APKBAKEGBIEPIDNGHBINPFDGMPEKKHFOBNOO (frameProperties.NumberOfGangs);
+                elementProxy.KGOMBMMACFIIKMHKFCDCLOAOPPMLGICJMMOJ (frameProperties.Width);
+                elementProxy.OEOJNKKHKFGDLECDGPFOBNODIPDMIOAGLKDH (frameProperties.Height);
+                elementProxy.BOIEKKJNHPLELPIILHJFFENECDHBGEGCAHMB (frameProperties.Depth);
+                elementProxy.IPBJHJFKMEAMOEKLKINHIDNPNIFCENKINDMD (frameProperties.RoundingRadius);
+                elementProxy.KNBCALKMNEOHLIILOJCLHKCEHDCELJFIHHLN (frameProperties.GangWidth);
+                elementProxy.OAOEIMAIIJCGEMBANMJMOCLLNBLILHGAHBOD (frameProperties.GangHeight);
+                elementProxy.MKBNCGDBEPILJLBEHILENKKABDGMIMBCLNKL (frameProperties.RoundingGang);
+                elementProxy.FPLKEDIAIILNMHGOAKDNEEMKKJPHBOBBHAMN (frameProperties.Thickness);
+            });
+        }
+
+        /// <summary>
+        /// Sets three angle values in radians. 1.5707963267948966 is a quarter turn (pi / 2).
+        /// Vertical orientation always gives a quarter turn on the last value, whether hosted or
+        /// not.
+        /// </summary>
+        protected void ApplyOrientation (EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO elementProxy, bool hosted, FrameProperties properties, double rotation)
+        {
+            // Hosted: the first two angles are zero, and a non-vertical frame uses the caller's
+            // rotation, e.g. rotation 0.0 gives 0.0.
+            if (hosted)
+            {
+                elementProxy.GMLIBPHAHJOKNLFEPFMFFOPCIIDKCKHLONLN (0.0);
+                elementProxy.LOHJFHLADANNKMCJCDJJNAADCDFFKKIGJPLN (0.0);
+                double orientationRotation = (properties.Orientation == ElementOrientations.Vertical) ? 1.5707963267948966 : rotation;
+                elementProxy.JILJPNFAIEJJKGMPHPBKKHFEOBGFMOGFKOEN (orientationRotation);
+            }
+            else
+            {
+                // Unhosted: the first angle is always a quarter turn, and a non-vertical frame
+                // gets 0.0 no matter what rotation was passed.
+                elementProxy.GMLIBPHAHJOKNLFEPFMFFOPCIIDKCKHLONLN (1.5707963267948966);
+                elementProxy.LOHJFHLADANNKMCJCDJJNAADCDFFKKIGJPLN (0.0);
+                double orientationRotation = (properties.Orientation == ElementOrientations.Vertical) ? 1.5707963267948966 : 0.0;
+                elementProxy.JILJPNFAIEJJKGMPHPBKKHFEOBGFMOGFKOEN (orientationRotation);
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using Prism.Events;
+
+namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
+{
+    public class EventAggregatorInstallScopeRelay : PubSubEvent<bool>
+    { }
+}

@@ -1,0 +1,9 @@
+namespace Melvemex.Elasticsearch.Ecs
+{
+    /// <summary>
+    /// Has no properties, so an instance serializes as an empty object.
+    /// </summary>
+    public class OperatingSystemModel
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Melvemex.Elasticsearch.Ecs
+{
+    /// <summary>
+    /// User identified by id only.
+    /// </summary>
+    public class UserModel
+    {
+        [Newtonsoft.Json.JsonProperty("id")]
+        public string Id { get; set; }
+    }
+}
