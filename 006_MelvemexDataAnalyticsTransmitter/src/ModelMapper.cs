@@ -28,8 +28,8 @@ namespace Melvemex.DataAnalytics.Transmitter
 
             // These two values travel in the metadata and must not appear in the mapped body.
             cfg.CreateMap<Models.MepContentPliDownloadModel, Melvemex.DataAnalytics.Models.MepContentDownloadModel>(MemberList.Source)
-                .ForSourceMember(src => src.StsUserId, opt => opt.Ignore())
-                .ForSourceMember(src => src.IsInternalUser, opt => opt.Ignore())
+                .ForSourceMember(src => src.StsUserId, opt => opt.DoNotValidate())
+                .ForSourceMember(src => src.IsInternalUser, opt => opt.DoNotValidate())
                 .IncludeBase<Models.MepContentDownloadBaseModel, Melvemex.DataAnalytics.Models.MepContentDownloadModel>();
 
             cfg.CreateMap<Models.ProjectInformationModel, Melvemex.DataAnalytics.Models.ProjectInformationModel>(MemberList.Source)
