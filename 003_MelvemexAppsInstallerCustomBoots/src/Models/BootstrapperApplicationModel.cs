@@ -206,7 +206,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         public bool IsSilentInstallation { get; private set; }
 
         /// <summary>
-        /// Size of Msi Installation as read from WixBundleInstalledSizeInMb variable
+        /// Size in bytes of the Msi Installation, as read from BootstrapperApplicationData.xml
         /// </summary>
         public long MsiInstallSize { get; private set; }
         #endregion
@@ -760,11 +760,11 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             {
                 if (e.Status != 0)
                 {
-                    SendInfoToDA(Operation, AppInstallationStatus.FailedOnApply);
+                    SendInfoToDA(Operation, AppInstallationStatus.Failed);
                 }
                 else
                 {
-                    SendInfoToDA(Operation, AppInstallationStatus.Success);
+                    SendInfoToDA(Operation, AppInstallationStatus.Finished);
                 }
             }
         }
@@ -1049,7 +1049,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             // Engine.Apply only starts the apply, so the Start status is sent while execution is
             // underway and before ApplyComplete sends the final status.
             AppsBootstrapperApplication.Engine.Apply(hwnd);
-            SendInfoToDA(Operation,AppInstallationStatus.Start);
+            SendInfoToDA(Operation,AppInstallationStatus.Started);
         }
 
         public void LogMessage(string message)

@@ -90,9 +90,8 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
                     break;
                 case Operation.Uninstall:
                 case Operation.Repair:
-                    // Passes Operation where PlanAction is also called with LaunchAction; this
-                    // relies on an overload or a conversion in the model.
-                    _model.PlanAction(_model.Operation);
+                    // Operation's values equal LaunchAction's, so the cast keeps the action.
+                    _model.PlanAction((LaunchAction)_model.Operation);
                     break;
                 // Update is planned as a plain install over the existing bundle.
                 case Operation.Update:

@@ -31,7 +31,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
                     );
             }
             // Sent each time this view model is created, so recreating it reports again.
-            _model.SendInfoToDA(_model.Operation, Melvemex.DataAnalytics.Transmitter.Models.AppInstallationStatus.INSTALLATION_INTERRUPTED);
+            _model.SendInfoToDA(_model.Operation, Melvemex.DataAnalytics.Transmitter.Models.AppInstallationStatus.Cancelled);
         }
 
     }

@@ -32,6 +32,12 @@ namespace Melvemex.DataAnalytics.Transmitter.Models
         /// App was uninstalled.
         /// </summary>
         [EnumMember(Value = "Uninstall")]
-        Uninstall = 3
+        Uninstall = 3,
+
+        /// <summary>
+        /// Installation type could not be determined.
+        /// </summary>
+        [EnumMember(Value = "Unknown")]
+        Unknown = 4
     }
 }
