@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Melvemex.Apps.PresentationFramework.Behaviours;
 
 namespace Melvemex.Apps.PresentationFramework
 {

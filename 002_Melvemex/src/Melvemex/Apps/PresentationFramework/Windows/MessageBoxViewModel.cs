@@ -120,6 +120,8 @@ namespace Melvemex.Apps.PresentationFramework.Windows
 
         public ICommand NoCommand { get; private set; }
 
+        public ICommand RequestNavigateCommand { get; private set; }
+
         public bool HasOkButton { get; private set; }
 
         public bool HasCancelButton { get; private set; }

@@ -1,0 +1,10 @@
+namespace BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE
+{
+    /// <summary>
+    /// Options of a wrapped transaction.
+    /// </summary>
+    public enum PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC
+    {
+        None
+    }
+}

@@ -1,0 +1,25 @@
+using Autodesk.Revit.DB;
+using Melvemex.MiriNor.EL.BL.ModelSystem;
+using Melvemex.MiriNor.Shared.Revit.BL.General;
+using Melvemex.Shared.General.TransferLayer;
+
+namespace CircuitBreakerSystem
+{
+    /// <summary>
+    /// Builds the transfer object of a circuit breaker instance.
+    /// </summary>
+    public class INKCIFBKMLDBBHDLBLOLCJFKAPFPHDJFCBIO
+    {
+        private readonly CircuitNameType circuitNameType;
+
+        public INKCIFBKMLDBBHDLBLOLCJFKAPFPHDJFCBIO(CircuitNameType circuitNameType)
+        {
+            this.circuitNameType = circuitNameType;
+        }
+
+        public GenericDTO DEIEOIOLGLOMIKHAPILHFKPBIFLLGEPNMMFB(FamilyInstance familyInstance, ELModelPartDataMask dataMask)
+        {
+            return new GenericDTO { ElementId = familyInstance.Id.IntegerValue, Name = familyInstance.Name };
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Net;
+
+namespace DPNLJBDEHKKOPODOJPLJGEMICMBLHMNHDDIK
+{
+    public static class JALMPIHLCJJGKHFMJJPOKEKKPNAGCFKHHGOB
+    {
+        /// <summary>
+        /// Sets the credentials of the default web proxy: the given user, or the logged-on
+        /// user's when no user name is set.
+        /// </summary>
+        public static void KFGADLCNMFPOKHGCAFPFPJNDCOABFGDPDBJH(string userName, string password)
+        {
+            WebRequest.DefaultWebProxy.Credentials = string.IsNullOrEmpty(userName) ? CredentialCache.DefaultCredentials : new NetworkCredential(userName, password);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ
+{
+    /// <summary>
+    /// The user's settings: proxy login, web API address and cache, language, localization and
+    /// mounting height.
+    /// </summary>
+    public class AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO
+    {
+        public string ProxyUserName { get; set; }
+
+        public string ProxyPassword { get; set; }
+
+        public string WebApiBaseUrl { get; set; }
+
+        public bool UseWebApiCache { get; set; }
+
+        public string Language { get; set; }
+
+        public string Localization { get; set; }
+
+        public int MountingHeight { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FamilyLoading.Logging {
+    /// <summary>
+    /// The progress reporter a family loader is given.
+    /// </summary>
+    public class ProgressReporter {
+    }
+}

@@ -1,0 +1,7 @@
+namespace FamilyLoading.Symbols {
+    /// <summary>
+    /// The symbol context a family loader is given.
+    /// </summary>
+    public class SymbolContext {
+    }
+}

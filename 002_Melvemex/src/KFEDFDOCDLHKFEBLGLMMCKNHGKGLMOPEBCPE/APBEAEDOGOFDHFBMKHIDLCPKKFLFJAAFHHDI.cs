@@ -1,0 +1,23 @@
+using System.Reflection;
+
+namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+{
+	// Where to check for an update and for which application.
+	public sealed class APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI
+	{
+		public APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI(string url, Assembly mainAssembly, string appsName)
+		{
+			Url = url;
+			MainAssembly = mainAssembly;
+			AppsName = appsName;
+		}
+
+		public string Url { get; }
+
+		public Assembly MainAssembly { get; }
+
+		public string MainAssemblyFullPath => MainAssembly.Location;
+
+		public string AppsName { get; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+{
+	// Forces a new check whatever the current state.
+	internal interface DNNCIDPMHJIECHIPMEGEGDOJCLPOJLHONKKN
+	{
+		void MNKIDMGJKLIABDGFMEIMGCFCOKCLOLINFJDN();
+	}
+}

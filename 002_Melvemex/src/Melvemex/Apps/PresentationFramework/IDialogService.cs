@@ -1,0 +1,9 @@
+namespace Melvemex.Apps.PresentationFramework
+{
+    /// <summary>
+    /// Presentation abstraction for dialogs.
+    /// </summary>
+    public interface IDialogService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melvemex.Apps.PresentationFramework
+{
+    /// <summary>
+    /// Presentation abstraction for Window-related operations.
+    /// </summary>
+    public interface IPresentationService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melvemex.Apps.PresentationFramework
+{
+    /// <summary>
+    /// Common base of the presentation services.
+    /// </summary>
+    public abstract class PresentationServiceBase
+    {
+    }
+}

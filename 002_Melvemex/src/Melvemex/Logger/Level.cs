@@ -1,0 +1,11 @@
+namespace Melvemex.Logger
+{
+    /// <summary>
+    /// Log level.
+    /// </summary>
+    public enum Level
+    {
+        Error,
+        Info
+    }
+}

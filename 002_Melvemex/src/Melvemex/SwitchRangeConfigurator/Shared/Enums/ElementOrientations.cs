@@ -1,0 +1,8 @@
+namespace Melvemex.SwitchRangeConfigurator.Shared.Enums
+{
+    public enum ElementOrientations
+    {
+        Horizontal,
+        Vertical
+    }
+}

@@ -1,0 +1,9 @@
+namespace OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK
+{
+    /// <summary>
+    /// A service the web data accessor is given at construction; registered at startup.
+    /// </summary>
+    public class OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+namespace StartupInformation.StartupInformationViews
+{
+    /// <summary>
+    /// The web-browser window used as the startup information dialog.
+    /// </summary>
+    public class StartupInformationWindow : HCCLAPKLDEIPOLGOAEIDMBNECPAFDCBGOAOH.BCEGIBOMLABFHKKCIPNFMCMFNAFFGJALMAID
+    {
+        public WebBrowser Browser
+        {
+            get
+            {
+                return this.CJIGEPDNPHDGNIJMBHFFMBDEEHPMACNBIANB;
+            }
+        }
+    }
+}
