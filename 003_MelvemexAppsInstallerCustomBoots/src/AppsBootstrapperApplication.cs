@@ -9,6 +9,8 @@ using Melvemex.Apps.Installer.CustomBootstrapperApp.Classes;
 using System.Linq;
 using System.Windows.Forms;
 
+[assembly: BootstrapperApplication(typeof(Melvemex.Apps.Installer.CustomBootstrapperApp.AppsBootstrapperApplication))]
+
 namespace Melvemex.Apps.Installer.CustomBootstrapperApp
 {
     /// <summary>

@@ -719,6 +719,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         private void ApplyComplete(object sender, ApplyCompleteEventArgs e)
         {
             LogMessage($"Apply completed.");
+            FinalResult = e.Status;
 
             // On install, update or repair the old bundle registration is deleted. On uninstall
             // the bundle cache is removed instead.

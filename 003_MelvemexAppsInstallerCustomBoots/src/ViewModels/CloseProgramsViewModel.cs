@@ -39,10 +39,8 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
             }
             else {
                 _model.LogMessage("No running Revit or Autocad processes detected");
-                // Navigation happens before planning so the progress view is shown when planning
-                // starts.
+                // The progress view plans the operation when it is constructed.
                 GenericViewModel.NavigateToRegion(navToOnSuccessfullValidation);
-                GenericViewModel.ProcessOperation();
             }
         }
     }

@@ -1,11 +1,15 @@
 using System.Windows;
+using Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels;
 
 namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Views {
     public partial class BaseView : Window {
         /// <summary>
-        /// Code-behind only loads the XAML; the window hosts the "AppsRegions" region for all
-        /// views.
+        /// Loads the XAML and ends the run when the window closes; the window hosts the
+        /// "AppsRegions" region for all views.
         /// </summary>
-        public BaseView() => InitializeComponent();
+        public BaseView() {
+            InitializeComponent();
+            Closed += (s, e) => ((BaseViewModel)DataContext).OnWindowClosed.Execute(null);
+        }
     }
 }
