@@ -17,32 +17,19 @@ namespace Autodesk.Revit.DB
         internal Document(Application application, string pathName, bool isFamilyDocument)
         {
             Application = application;
-            PathName = pathName;
-            Title = Path.GetFileNameWithoutExtension(pathName);
             if (isFamilyDocument)
             {
                 FamilyManager = new FamilyManager(this);
-                OwnerFamily = Add(new Family(Title));
+                OwnerFamily = Add(new Family(Path.GetFileNameWithoutExtension(pathName)));
             }
         }
 
         public Application Application { get; }
 
-        public string PathName { get; }
-
-        public string Title { get; }
-
-        public bool IsFamilyDocument => FamilyManager != null;
-
         /// <summary>The family parameters and types; null for a project document.</summary>
         public FamilyManager FamilyManager { get; }
 
-        public Family OwnerFamily { get; }
-
-        public bool IsModifiable => undo != null;
-
-        /// <summary>False once the document is closed.</summary>
-        public bool IsValidObject { get; private set; } = true;
+        internal Family OwnerFamily { get; }
 
         internal IEnumerable<Element> Elements => elements.Values;
 
@@ -72,7 +59,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         public Family LoadFamily(Document targetDocument, IFamilyLoadOptions familyLoadOptions)
         {
-            if (!IsFamilyDocument)
+            if (FamilyManager == null)
             {
                 throw new InvalidOperationException("The document is not a family document.");
             }
@@ -103,7 +90,6 @@ namespace Autodesk.Revit.DB
                 throw new NotSupportedException("The stand-in does not save documents.");
             }
             Application.Closed(this);
-            IsValidObject = false;
             return true;
         }
 

@@ -9,7 +9,7 @@ namespace Autodesk.Revit.DB
 {
     public class ElementId
     {
-        public static readonly ElementId InvalidElementId = new ElementId(-1);
+        internal static readonly ElementId InvalidElementId = new ElementId(-1);
 
         public ElementId(int id)
         {
@@ -26,11 +26,6 @@ namespace Autodesk.Revit.DB
         public override int GetHashCode()
         {
             return IntegerValue;
-        }
-
-        public override string ToString()
-        {
-            return IntegerValue.ToString();
         }
     }
 
@@ -118,7 +113,7 @@ namespace Autodesk.Revit.DB
             Family = family;
         }
 
-        public Family Family { get; }
+        internal Family Family { get; }
 
         internal override ElementType Copy(string name)
         {

@@ -1,65 +1,46 @@
 // Stand-in for Revit's Autodesk.Revit.DB.Transaction (RevitAPI.dll): one open transaction per
-// document; Commit keeps the changes, RollBack (or Dispose while started) undoes them.
+// document; Commit keeps the changes, Dispose while started undoes them.
 using System;
 
 namespace Autodesk.Revit.DB
 {
-    public enum TransactionStatus
-    {
-        Uninitialized,
-        Started,
-        RolledBack,
-        Committed
-    }
-
     public class Transaction : IDisposable
     {
         private readonly Document document;
-        private readonly string name;
-        private TransactionStatus status;
+        private bool started;
 
         public Transaction(Document document, string name)
         {
             this.document = document;
-            this.name = name;
         }
 
-        public string GetName() => name;
-
-        public TransactionStatus GetStatus() => status;
-
-        public TransactionStatus Start()
+        public void Start()
         {
             document.StartTransaction();
-            return status = TransactionStatus.Started;
+            started = true;
         }
 
-        public TransactionStatus Commit()
+        public void Commit()
         {
-            return End(true, TransactionStatus.Committed);
-        }
-
-        public TransactionStatus RollBack()
-        {
-            return End(false, TransactionStatus.RolledBack);
+            End(true);
         }
 
         public void Dispose()
         {
-            if (status == TransactionStatus.Started)
+            if (started)
             {
-                RollBack();
+                End(false);
             }
         }
 
-        private TransactionStatus End(bool commit, TransactionStatus result)
+        private void End(bool commit)
         {
-            if (status != TransactionStatus.Started)
+            if (!started)
             {
                 throw new InvalidOperationException("The transaction has not been started.");
             }
             document.EndTransaction(commit);
-            return status = result;
+            started = false;
         }
     }
 }

@@ -8,8 +8,7 @@ namespace FamilyLoading {
     /// <summary>
     /// Fetches family files from the web API address of the registered user settings. A family
     /// is at BASE/KEY.../FAMILYNAME.rfa, the keys being what selects the file; it is saved under
-    /// the same relative path in the temporary folder, and with UseWebApiCache a file saved
-    /// before is used again. Returns the local path.
+    /// the same relative path in the temporary folder. Returns the local path.
     /// </summary>
     public static class DownloadManager {
         public static string DownloadJunctionBoxFamily(int id, bool hosted, string familyName) {
@@ -25,11 +24,9 @@ namespace FamilyLoading {
             var settings = IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance.Resolve<FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642));
             string[] segments = keys.Select(key => Convert.ToString(key, CultureInfo.InvariantCulture)).Concat(new[] { familyName + ".rfa" }).ToArray();
             string localPath = Path.Combine(new[] { Path.GetTempPath(), "Families" }.Concat(segments).ToArray());
-            if (!settings.UseWebApiCache || !File.Exists(localPath)) {
-                Directory.CreateDirectory(Path.GetDirectoryName(localPath));
-                using (WebClient client = new WebClient()) {
-                    client.DownloadFile(settings.WebApiBaseUrl.TrimEnd('/') + "/" + string.Join("/", segments.Select(Uri.EscapeDataString)), localPath);
-                }
+            Directory.CreateDirectory(Path.GetDirectoryName(localPath));
+            using (WebClient client = new WebClient()) {
+                client.DownloadFile(settings.WebApiBaseUrl.TrimEnd('/') + "/" + string.Join("/", segments.Select(Uri.EscapeDataString)), localPath);
             }
             return localPath;
         }

@@ -11,31 +11,20 @@ namespace MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL
     {
         public static void Wrap(Document document, string name, Action action)
         {
-            Wrap(document, name, BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE.PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC.None, action, null, null);
-        }
-
-        /// <summary>
-        /// committed runs after the commit. With failed set, an exception of the action is handed
-        /// to it after the rollback instead of being thrown on.
-        /// </summary>
-        public static void Wrap(Document document, string name, BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE.PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC options, Action action, Action committed, Action<Exception> failed)
-        {
             using (Transaction transaction = new Transaction(document, name))
             {
                 transaction.Start();
-                try
-                {
-                    action();
-                    transaction.Commit();
-                }
-                catch (Exception exception) when (failed != null)
-                {
-                    transaction.RollBack();
-                    failed(exception);
-                    return;
-                }
+                action();
+                transaction.Commit();
             }
-            committed?.Invoke();
+        }
+
+        /// <summary>
+        /// The callers pass None and two nulls; the transaction is the one of the overload above.
+        /// </summary>
+        public static void Wrap(Document document, string name, BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE.PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC options, Action action, object first, object second)
+        {
+            Wrap(document, name, action);
         }
     }
 }
