@@ -41,6 +41,7 @@ namespace Melvemex.Tests.Burn
     /// the WPF shell, so each test does Run's first two steps (dispatcher, model) and then lets the engine raise detect, plan
     /// and apply.
     /// </summary>
+    [Collection("Installer output folder")]
     public class InstallerRunTests : IClassFixture<ApplicationDomain>
     {
         // AppsBaseVersions holds 1.3.0.3 as the minimum version for this bundle upgrade code.

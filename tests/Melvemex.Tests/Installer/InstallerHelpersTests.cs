@@ -10,8 +10,10 @@ using Xunit;
 namespace Melvemex.Tests.Installer
 {
     /// <summary>
-    /// The registry tests write under HKCU (Mono keeps it in ~/.mono/registry) and delete what they created.
+    /// The registry tests write under HKCU (Mono keeps it in ~/.mono/registry) and delete what they created. The install size
+    /// test writes BootstrapperApplicationData.xml beside the application, so it shares a collection with the runs that read it.
     /// </summary>
+    [Collection("Installer output folder")]
     public class InstallerHelpersTests
     {
         [Fact]
