@@ -13,7 +13,8 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 	// The update engine. The update URL answers
 	// <item><version>2.0.0.0</version><url>download address</url><mandatory>false</mandatory></item>;
 	// a version above the main assembly's is an update. The result goes to the registered callback,
-	// and the dialogs leave the user's answer in the skip and remind-later flags.
+	// and the dialogs leave the user's answer in the skip and remind-later flags; the mandatory one
+	// sets the mandatory flag, so the update stays mandatory.
 	internal static class DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA
 	{
 		internal delegate void AFHPBOFFHNIDNFEPHLBDOLFPOGNKJMMAIIIA(BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI result);
@@ -38,7 +39,7 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 		// Remind me later.
 		internal static bool MAGOPKNBOKEAOGAELELNKKCDFGIOAFABOJCL { get; set; }
 
-		// The last check found a mandatory update.
+		// The mandatory dialog was shown.
 		internal static bool PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB { get; set; }
 
 		internal static void IIECFNDCJHEPMPIINFMIPCMEKMLJBOMJDLMD(AFHPBOFFHNIDNFEPHLBDOLFPOGNKJMMAIIIA callback)
@@ -71,8 +72,7 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 					availableVersion = Version.Parse((string)item.Element("version"));
 					downloadUrl = (string)item.Element("url");
 					bool isUpdateAvailable = availableVersion > installedVersion;
-					PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB = isUpdateAvailable && (bool?)item.Element("mandatory") == true;
-					return new BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI { IsUpdateAvailable = isUpdateAvailable, IsMandatory = PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB };
+					return new BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI { IsUpdateAvailable = isUpdateAvailable, IsMandatory = isUpdateAvailable && (bool?)item.Element("mandatory") == true };
 				}
 			}
 			catch (Exception exception)
@@ -83,6 +83,7 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 
 		internal static void OMELAIJMEOCKOHPLKANJBOCMGIHNDDFKMIDH()
 		{
+			PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB = true;
 			ShowDialog(true);
 		}
 

@@ -1,5 +1,3 @@
-using System;
-
 namespace StartupInformation
 {
     /// <summary>
@@ -7,14 +5,5 @@ namespace StartupInformation
     /// </summary>
     public interface IStartupInformationDialog
     {
-        bool DisplayedInCurrentSession { get; }
-
-        void Close();
-
-        void Configure(string tenant, string systemName);
-
-        bool NavigateIfOpen(DateTime now);
-
-        void Show(DateTime now);
     }
 }

@@ -36,17 +36,10 @@ namespace Melvemex.Tests.Analytics
         /// </summary>
         [Theory]
         [InlineData("start", "event.action", "AppStart")]
-        [InlineData("placer", "event.action", "Placer")]
-        [InlineData("placer", "element.article.article_number", "A-1")]
-        [InlineData("placer", "element.location.y", "2")]
-        [InlineData("nodesolver", "event.action", "Nodesolver")]
-        [InlineData("nodesolver", "element[1].location.z", "6")]
-        [InlineData("nodesolver", "solution_id", "s-1")]
-        [InlineData("installer", "event.action", "Installer")]
-        [InlineData("installer", "installer.installation_type", "Update")]
-        [InlineData("installer", "installer.installation_status", "Finished")]
-        [InlineData("installer", "installer.bundle_name", "Bundle")]
-        public void AppEventIsMappedToItsBody(string kind, string path, string expected)
+        [InlineData("placer", "event.action", "Placer", "element.article.article_number", "A-1", "element.location.y", "2")]
+        [InlineData("nodesolver", "event.action", "Nodesolver", "element[1].location.z", "6", "solution_id", "s-1")]
+        [InlineData("installer", "event.action", "Installer", "installer.installation_type", "Update", "installer.installation_status", "Finished", "installer.bundle_name", "Bundle")]
+        public void AppEventIsMappedToItsBody(string kind, params string[] pathsAndValues)
         {
             AppEventModel model;
             switch (kind)
@@ -61,7 +54,10 @@ namespace Melvemex.Tests.Analytics
             var baseModel = TransmitterInternals.NewModelMapper().Map<BaseModel>(model);
             var body = JObject.FromObject(baseModel, JsonSerializer.Create(new JsonSerializerSettings { DefaultValueHandling = DefaultValueHandling.Ignore }));
 
-            Assert.Equal(expected, (string)body.SelectToken(path));
+            for (int i = 0; i < pathsAndValues.Length; i += 2)
+            {
+                Assert.Equal(pathsAndValues[i + 1], (string)body.SelectToken(pathsAndValues[i]));
+            }
             Assert.Equal("p-1", (string)body["project_id"]);
         }
 

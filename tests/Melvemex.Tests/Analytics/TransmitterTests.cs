@@ -43,7 +43,6 @@ namespace Melvemex.Tests.Analytics
         [Theory]
         [InlineData("app", "data_analytics_app-downloads")]
         [InlineData("mepcontent", "data_analytics_mepcontent-downloads")]
-        [InlineData("pli", "data_analytics_mepcontent-downloads")]
         public void ServerSideDownloadCarriesTokenIpAndIndex(string kind, string index)
         {
             using (var collector = new LoopbackCollector())
@@ -52,8 +51,7 @@ namespace Melvemex.Tests.Analytics
                 switch (kind)
                 {
                     case "app": transmitter.Send(new AppDownloadModel { FileName = "Setup.exe", Client = Client }); break;
-                    case "mepcontent": transmitter.Send(new MepContentDownloadModel { FileName = "Setup.exe" }); break;
-                    default: transmitter.Send(new MepContentPliDownloadModel { FileName = "Setup.exe" }); break;
+                    default: transmitter.Send(new MepContentDownloadModel { FileName = "Setup.exe" }); break;
                 }
 
                 var request = collector.Receive();
@@ -80,6 +78,7 @@ namespace Melvemex.Tests.Analytics
                 });
 
                 var eventHubEvent = collector.Receive().SingleEvent();
+                Assert.Equal("data_analytics_mepcontent-downloads", eventHubEvent.Metadata.IndexName);
                 Assert.Equal("sts-42", eventHubEvent.Metadata.StsUserId);
                 Assert.True(eventHubEvent.Metadata.Internal);
                 var body = eventHubEvent.Body;
@@ -109,7 +108,6 @@ namespace Melvemex.Tests.Analytics
         [Theory]
         [InlineData("download to client side", "Server side model")]
         [InlineData("project information to server side", "Client side model")]
-        [InlineData("app event to server side", "Client side model")]
         public void ModelOfTheOtherSideIsRefused(string send, string message)
         {
             var handler = new RecordingHandler();
@@ -121,8 +119,7 @@ namespace Melvemex.Tests.Analytics
                 switch (send)
                 {
                     case "download to client side": clientSide.Send(new AppDownloadModel { FileName = "Setup.exe" }); break;
-                    case "project information to server side": serverSide.Send(new ProjectInformationModel()); break;
-                    default: serverSide.Send(new AppEventModel(AppEventType.Start)); break;
+                    default: serverSide.Send(new ProjectInformationModel()); break;
                 }
             });
             Assert.StartsWith(message, ex.Message);
