@@ -60,9 +60,17 @@ namespace DataIngestion
                 }
 
                 var bytes = Encoding.UTF8.GetBytes(answer);
-                context.Response.StatusCode = status;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
+                try
+                {
+                    context.Response.StatusCode = status;
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+                catch (Exception ex) when (ex is ObjectDisposedException || ex is HttpListenerException)
+                {
+                    // The listener may have answered the request itself (411 to a POST with no body).
+                    Console.WriteLine($"No answer sent: {ex.Message}");
+                }
             }
         }
     }

@@ -1,8 +1,7 @@
 namespace FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ
 {
     /// <summary>
-    /// The user's settings: proxy login, web API address and cache, language, localization and
-    /// mounting height.
+    /// The user's settings: proxy login, web API address and cache, language and localization.
     /// </summary>
     public class AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO
     {
@@ -17,7 +16,5 @@ namespace FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ
         public string Language { get; set; }
 
         public string Localization { get; set; }
-
-        public int MountingHeight { get; set; }
     }
 }

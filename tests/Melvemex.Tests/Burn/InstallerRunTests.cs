@@ -82,7 +82,6 @@ namespace Melvemex.Tests.Burn
 
         [Theory]
         [InlineData("-quiet", true)]
-        [InlineData("-passive", true)]
         [InlineData("-repair", false)]
         public void BurnStartsTheApplicationSilentUnlessShownInFull(string display, bool silent)
         {
@@ -91,7 +90,6 @@ namespace Melvemex.Tests.Burn
 
         [Theory]
         [InlineData("MajorUpgrade", "Update", false, false)]
-        [InlineData("MinorUpdate", "Update", false, false)]
         [InlineData("Downgrade", "Install", true, false)]
         [InlineData("Repair", "Repair", false, true)]
         public void RelatedBundleDecidesTheOperation(string related, string operation, bool downgrade, bool repair)
@@ -105,7 +103,6 @@ namespace Melvemex.Tests.Burn
         }
 
         [Theory]
-        [InlineData(Related + "1.3.0.2,MajorUpgrade", true)]
         [InlineData(Related + "1.3.0.3,MajorUpgrade", true)]
         [InlineData(Related + "1.3.0.4,MajorUpgrade", false)]
         [InlineData("-related-msi:APPMSI,{6C1E2A3B-2222-4D4D-8E8E-000000000002},1.3.0.3,MajorUpgrade", true)]

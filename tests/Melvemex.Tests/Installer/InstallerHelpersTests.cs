@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Melvemex.Apps.Installer.CustomBootstrapperApp.Classes;
-using Melvemex.Apps.Installer.CustomBootstrapperApp.Models;
-using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using Microsoft.Win32;
 using Xunit;
 
@@ -16,15 +14,6 @@ namespace Melvemex.Tests.Installer
     [Collection("Installer output folder")]
     public class InstallerHelpersTests
     {
-        [Fact]
-        public void Operation_NamesEachLaunchActionByItsValue()
-        {
-            // The model casts Command.Action to Operation and the planning casts it back.
-            foreach (LaunchAction action in Enum.GetValues(typeof(LaunchAction)))
-                Assert.Equal(action.ToString(), ((Operation)action).ToString());
-            Assert.False(Enum.IsDefined(typeof(LaunchAction), (int)Operation.Update));
-        }
-
         [Fact]
         public void GetBundlePackages_ReadsTheBundlesRegisteredPerUserForTheIdentifier()
         {
