@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using System.Windows.Threading;
 using System.Threading;
@@ -35,8 +36,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
             if (CheckElevationRequired())
             {
                 var args = string.Join(" ", Command.GetCommandLineArgs());
-                RunElevated(this.Engine, Command);
-                Engine.Quit(0);
+                Engine.Quit(RunElevated(this.Engine, Command));
                 return;
             }
 
@@ -86,9 +86,9 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
         /// <summary>
         /// Relaunches the bundle from its original source folder with the "runas" verb, which needs
         /// UseShellExecute set to true. Repair and display mode become leading switches, followed
-        /// by the original arguments.
+        /// by the original arguments. Returns 0 once the copy is started, else the error code.
         /// </summary>
-        private static void RunElevated(Engine engine, Command command)
+        private static int RunElevated(Engine engine, Command command)
         {
             var argsString = string.Join(" ", command.GetCommandLineArgs());
             var info = new ProcessStartInfo();
@@ -118,13 +118,14 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
             try
             {
                 engine.Log(LogLevel.Verbose, string.Format("RunElevated: {0} {1}", info.FileName, info.Arguments));
-                // Failures here, such as a declined elevation prompt, are only logged, and the
-                // caller still quits with code 0.
+                // A failure here, such as a declined elevation prompt, becomes the exit code.
                 Process.Start(info);
+                return 0;
             }
             catch (Exception ex)
             {
                 engine.Log(LogLevel.Verbose, string.Format("RunElevated exception: {0}", ex.Message));
+                return ex is Win32Exception ? (ex as Win32Exception).NativeErrorCode : 1;
             }
         }
         /// <summary>

@@ -11,7 +11,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
 
     public class BundleAttributes
     {
-        [XmlAttribute("InstalledSize")]
+        [XmlAttribute("DisplayName")]
         public string DisplayName { get; set; }
     }
 

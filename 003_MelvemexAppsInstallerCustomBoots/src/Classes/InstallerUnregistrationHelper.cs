@@ -27,7 +27,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
             {
                 _model.LogMessage($"Removing per machine bundle {bndlReginfo.BundleProductCode} corresponding to version {bndlReginfo.BundleVersion}");
 
-                RegistryKey prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(bndlReginfo.BundleUpgradeCode, _model.GetBurnVariable("OLDAPPNAME"));
+                RegistryKey prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(bndlReginfo.BundleProductCode, _model.GetBurnVariable("OLDAPPNAME"));
 
                 if (prevBundleRegHKeyUsers == null)
                     prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(bndlReginfo.BundleProductCode, _model.GetBurnVariable("BUNDLEUPGRADECODE"));
@@ -42,18 +42,16 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
                     if (!String.IsNullOrWhiteSpace(quietUninstallString))
                     {
                         int uninstallExitCode = ExecuteUninstallProcess(quietUninstallString);
+                        exitCode += uninstallExitCode;
 
                         if (uninstallExitCode == 0)
                         {
                             if (prevBundleRegHKeyUsers != null)
                             {
                                 prevBundleRegHKeyUsers.DeleteSubKeyTree(bndlReginfo.BundleProductCode);
-                                FileInfo fileinfo = new FileInfo(quietUninstallString.Split(new string[] { " /" }, StringSplitOptions.RemoveEmptyEntries).ElementAt(0));
+                                FileInfo fileinfo = new FileInfo(getUninstallExecutable(quietUninstallString));
                                 _model.LogMessages(NativeMethodsHelper.DeleteDirectory(fileinfo.DirectoryName));
-                                prevBundleRegHKeyUsers.Dispose();
                             }
-
-                            exitCode += uninstallExitCode;
                         }
                         else
                             _model.LogMessage("Execution of uninstallation process ended with a non zero exit code.");
@@ -64,6 +62,10 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
                 catch(Exception ex)
                 {
                     _model.LogMessage($"Exception occured while trying to uninstall bundle upgrade code {bndlReginfo}. Exception message:{ex.Message}");
+                }
+                finally
+                {
+                    prevBundleRegHKeyUsers?.Dispose();
                 }
             }
             return exitCode;
@@ -134,18 +136,20 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
                 ps.CreateNoWindow = true;
                 ps.UseShellExecute = true;
                 ps.Verb = "runas";
-                Process p = new Process();
-                p.StartInfo = ps;
-                p.EnableRaisingEvents = true;
+                using (Process p = new Process())
+                {
+                    p.StartInfo = ps;
+                    p.EnableRaisingEvents = true;
 
-                _model.LogMessage("Starting process..and waiting for it to exit");
-                p.Start();
+                    _model.LogMessage("Starting process..and waiting for it to exit");
+                    p.Start();
 
-                p.WaitForExit(200000);
+                    p.WaitForExit(200000);
 
-                _model.LogMessage("Process completed.");
+                    _model.LogMessage("Process completed.");
 
-                exitcode = p.ExitCode;
+                    exitcode = p.ExitCode;
+                }
             }
             catch (Exception ex)
             {
@@ -200,6 +204,13 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
             {
                 using (RegistryKey prevBundleReg = prevBundleRegHKeyUsers.OpenSubKey(pmbundleprdcode))
                     quietUninstallStr = (string)(prevBundleReg.GetValue("QuietUninstallString"));
+
+                // Its user can write this value, so it is run elevated only when it starts the bundle cached per machine.
+                if (!Path.GetFullPath(getUninstallExecutable(quietUninstallStr)).StartsWith(getPerMachineBundleCache(pmbundleprdcode) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                {
+                    _model.LogMessage($"QuietUninstallString from HKEY_USERS does not start the bundle in the per machine package cache: {quietUninstallStr}");
+                    quietUninstallStr = null;
+                }
             }
             catch (Exception ex)
             {
@@ -219,7 +230,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
             string quietUninstallStr = null;
             try
             {
-                DirectoryInfo dirInfo = new DirectoryInfo(Path.Combine(Environment.GetEnvironmentVariable("PROGRAMDATA"), bundlePrdCode));
+                DirectoryInfo dirInfo = new DirectoryInfo(getPerMachineBundleCache(bundlePrdCode));
 
                 if (!dirInfo.Exists)
                 {
@@ -275,12 +286,16 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
                     {
                         _model.LogMessage($"Searching in : {subkeyname}");
                         
-                        if (usersBaseKey.OpenSubKey($@"{subkeyname}\SOFTWARE\Melvemex\{appIdentifier}") == null)
+                        RegistryKey appKey = usersBaseKey.OpenSubKey($@"{subkeyname}\SOFTWARE\Melvemex\{appIdentifier}");
+                        appKey?.Dispose();
+
+                        if (appKey == null)
                         {
                             prevBundleRegHKeyUsers = usersBaseKey.OpenSubKey($@"{subkeyname}\{RegistryHelper.RegistrationPath}\{bundlePrdCode.ToLowerInvariant()}");
 
                             if (prevBundleRegHKeyUsers != null)
                             {
+                                prevBundleRegHKeyUsers.Dispose();
                                 prevBundleRegHKeyUsers = usersBaseKey.OpenSubKey($@"{subkeyname}\{RegistryHelper.RegistrationPath}\", true);
                                 _model.LogMessage($"Found in : {subkeyname}");
                                 break;
@@ -314,6 +329,22 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
 
             }
             return quietUninstallStr;
+        }
+
+        /// <summary>
+        /// The executable of an uninstall string, without the quotes around it.
+        /// </summary>
+        private static string getUninstallExecutable(string quietUninstallStr)
+        {
+            return quietUninstallStr.Split(new string[] { " /" }, StringSplitOptions.RemoveEmptyEntries).ElementAt(0).Trim('"');
+        }
+
+        /// <summary>
+        /// The folder of Burn's per machine package cache that holds the bundle.
+        /// </summary>
+        private static string getPerMachineBundleCache(string bundlePrdCode)
+        {
+            return Path.Combine(Environment.GetEnvironmentVariable("PROGRAMDATA"), "Package Cache", bundlePrdCode);
         }
 
         private bool checkMsiPackageExistenceInDirectory(DirectoryInfo dirInfo, List<string> msiprodcodes)

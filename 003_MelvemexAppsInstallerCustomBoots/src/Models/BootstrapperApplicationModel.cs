@@ -605,14 +605,14 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             string Prodcode = string.Empty;
 
             //First get the Msi product code based on the bundle id.
-            BundlePackages permachinePackage = DetectedPackages.Find(y => (y.bundleId.Equals(bundleId, StringComparison.OrdinalIgnoreCase) && y.isperuser.Equals("1")));
+            BundlePackages permachinePackage = DetectedPackages.Find(y => (y.bundleId.Equals(bundleId, StringComparison.OrdinalIgnoreCase) && y.isperuser.Equals("0")));
             if(permachinePackage !=null)
             {
                 Prodcode = permachinePackage.productcode;
             }
             else
             {
-                BundlePackages peruserPackage = DetectedPackages.Find(y => (y.bundleId.Equals(bundleId, StringComparison.OrdinalIgnoreCase) && y.isperuser.Equals("0")));
+                BundlePackages peruserPackage = DetectedPackages.Find(y => (y.bundleId.Equals(bundleId, StringComparison.OrdinalIgnoreCase) && y.isperuser.Equals("1")));
                 if (peruserPackage != null)
                 {
                     Prodcode = peruserPackage.productcode;

@@ -59,11 +59,10 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
                     case Operation.Update:
                         MessageHeader = "Update $ failed";
                         break;
-                    // Cache and Modify leave MessageHeader null, so the ToLowerInvariant call
-                    // below would throw.
                     case Operation.Cache:
                     case Operation.Modify:
                     default:
+                        MessageHeader = "Operation $ failed";
                         break;
                 }
                 // Example with APPNAME "Foo": "Installation $ failed" becomes "The installation of

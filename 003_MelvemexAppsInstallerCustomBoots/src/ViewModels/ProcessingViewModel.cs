@@ -95,8 +95,6 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
             _model.AppsBootstrapperApplication.ExecutePackageComplete += ExecutePackageComplete;
             _model.AppsBootstrapperApplication.ExecuteProgress += ExecuteProgress;
             _model.AppsBootstrapperApplication.Progress += Progress;
-            // ExecuteProgress is subscribed twice, so its handler runs twice for each event.
-            _model.AppsBootstrapperApplication.ExecuteProgress += ExecuteProgress;
             _model.AppsBootstrapperApplication.ApplyComplete += ApplyComplete;
             _model.AppsBootstrapperApplication.ApplyBegin += ApplyBegin;          
         }
@@ -111,9 +109,9 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
         }
         private void ApplyBegin(object sender, ApplyBeginEventArgs e)
         {
-            // Applying overwrites Cancelled, so a cancel pressed before this point is lost, and
-            // the check below can never be true.
-            _model.State = InstallState.Applying;
+            // A cancel pressed before this point keeps the state Cancelled for the check below.
+            if (_model.State != InstallState.Cancelled)
+                _model.State = InstallState.Applying;
             if (_model.Operation == Operation.Update)
             {
                 ProcessStatus = "Updating";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Threading;
@@ -10,6 +11,7 @@ using Melvemex.Apps.Installer.CustomBootstrapperApp.Classes;
 using Melvemex.Apps.Installer.CustomBootstrapperApp.Models;
 using Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
+using Microsoft.Win32;
 using Prism.Events;
 using Xunit;
 
@@ -157,8 +159,45 @@ namespace Melvemex.Tests.Burn
         }
 
         [Theory]
+        [InlineData(true, 0, 0, false, false)]
+        [InlineData(true, 3, 3, true, true)]
+        [InlineData(false, 0, 0, true, true)]
+        public void SilentUpdateUninstallsThePreviousBundleFromThePerMachineCache(bool inCache, int exit, int status, bool registered, bool cached)
+        {
+            var seen = (object[])InApplicationDomain(a =>
+            {
+                string bundle = "{0F0E5B7A-1111-4C4C-9D9D-000000000001}", user = "S-1-5-21-" + Guid.NewGuid().ToString("N");
+                string programData = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+                Environment.SetEnvironmentVariable("PROGRAMDATA", programData);
+                // The cached bundle and a copy outside the cache, each only exiting with the given code.
+                string[] exes = { Path.Combine(programData, "Package Cache", bundle, "Foo.exe"), Path.Combine(programData, "Elsewhere", "Foo.exe") };
+                foreach (var exe in exes)
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(exe));
+                    File.WriteAllText(exe, "#!/bin/sh\nexit " + a[1] + "\n");
+                    Process.Start("chmod", "+x \"" + exe + "\"").WaitForExit();
+                }
+                using (var users = RegistryKey.OpenBaseKey(RegistryHive.Users, RegistryView.Registry64))
+                {
+                    // The user has a key under the bundle upgrade code, so only the lookup under the old name finds the registration.
+                    users.CreateSubKey($@"{user}\SOFTWARE\Melvemex\46AA930B-9863-42C4-A65B-499C142CD55C").Dispose();
+                    using (var registration = users.CreateSubKey($@"{user}\{RegistryHelper.RegistrationPath}\{bundle}"))
+                        registration.SetValue("QuietUninstallString", exes[(bool)a[0] ? 0 : 1] + " /uninstall /quiet");
+                    Detect("-quiet", "PERUSER=0", "OLDAPPNAME=Old", Related + "1.0.0.0,MajorUpgrade", "-package:APPMSI");
+                    var result = new object[] { Model.iStatusPreviousUninstall, users.OpenSubKey($@"{user}\{RegistryHelper.RegistrationPath}\{bundle}") != null,
+                        Directory.Exists(Path.GetDirectoryName(exes[0])), Directory.Exists(Path.GetDirectoryName(exes[1])) };
+                    users.DeleteSubKeyTree(user);
+                    Directory.Delete(programData, true);
+                    return result;
+                }
+            }, inCache, exit);
+            Assert.Equal(new object[] { status, registered, cached, true }, seen);
+        }
+
+        [Theory]
         [InlineData(Related + "3.0.0.0,Downgrade", 0, "Downgrade has been detected", "A newer version (  ) of the Foo has already been installed. Version 2.0.0.0 cannot be installed over this version. ", 0)]
         [InlineData("-repair", 1603, "Repair failed", "The repair of Foo has failed. Please contact the Melvemex support with the following log files: ", 2)]
+        [InlineData("-modify", 1603, "Operation failed", "The operation of Foo has failed. Please contact the Melvemex support with the following log files: ", 2)]
         [InlineData("-uninstall", 0, "Uninstallation completed", "The application Foo and all of its components have been removed from your computer.", 0)]
         public void GeneralMessageTellsDowngradeFailureAndUninstall(string scenario, int result, string header, string body, int logFiles)
         {
@@ -175,6 +214,28 @@ namespace Melvemex.Tests.Burn
                 return new object[] { vm.MessageHeader, vm.MessageBody, vm.LogFiles.Count };
             }, scenario, result);
             Assert.Equal(new object[] { header, body, logFiles }, seen);
+        }
+
+        [Theory]
+        [InlineData("PlanComplete", "ApplyBegin")]
+        [InlineData("ExecutePackageBegin", "ExecuteProgress")]
+        public void CancelPressedDuringTheRunStopsItOnceAtTheNextCallback(string pressedAfter, string stoppedIn)
+        {
+            var seen = (object[])InApplicationDomain(a =>
+            {
+                ServiceLocator.SetLocatorProvider(() => new Locator());
+                var engine = Detect("-package:APPMSI");
+                var log = new StringWriter();
+                engine.Output = log;
+                new ProcessingViewModel();
+                if ((string)a[0] == "PlanComplete")
+                    Model.AppsBootstrapperApplication.PlanComplete += (s, e) => Model.State = InstallState.Cancelled;
+                else
+                    Model.AppsBootstrapperApplication.ExecutePackageBegin += (s, e) => Model.State = InstallState.Cancelled;
+                engine.ProcessMessages();
+                return new object[] { Model.State, Model.FinalResult != 0, string.Join("|", log.ToString().Split('\n').Where(l => l.Contains("Cancel pressed")).Select(l => l.Trim())) };
+            }, pressedAfter);
+            Assert.Equal(new object[] { InstallState.Cancelled, true, "[Standard] Cancel pressed..setting result to Cancel in " + stoppedIn }, seen);
         }
 
         [Theory]

@@ -77,6 +77,7 @@ namespace Melvemex.Tests.Installer
             try
             {
                 Assert.Equal(13107200L, new InstallerNormalizationHelper(null).getInstallsizeLong());
+                Assert.Equal("Test App", BundleInfoLoader.Load().BundleAttributes.DisplayName);
             }
             finally
             {
