@@ -48,7 +48,7 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
             // The current localization is skipped, ignoring case, so the types of the chosen
             // language are never deleted; keys are upper-cased to match the upper-cased suffix
             // below.
-            localizations.AddRange(JHMGDDPNINMDPHEOPJJJMAHLHLCIMCAKFJIA.PMDDDGAMJCJJFKHODEIFDBGKIMAIGLKFDGLH.BHJDDNJHPIOENNKMKMDHJOJDNOKFLGKEDNDC.Where(localization => !string.Equals(localization, _abrhLocalization, StringComparison.OrdinalIgnoreCase)).Select(localization => $"ABRH_{localization}_{localization}".ToUpper()));
+            localizations.AddRange(JHMGDDPNINMDPHEOPJJJMAHLHLCIMCAKFJIA.PMDDDGAMJCJJFKHODEIFDBGKIMAIGLKFDGLH.BHJDDNJHPIOENNKMKMDHJOJDNOKFLGKEDNDC.Where(localization => !string.Equals(localization, _abrhLocalization, StringComparison.OrdinalIgnoreCase)).Select(localization => $"_{localization}_{localization}".ToUpper()));
             ICollection<ElementId> elementIds = new List<ElementId>(elements.Count);
             foreach (Element elem in elements)
             {

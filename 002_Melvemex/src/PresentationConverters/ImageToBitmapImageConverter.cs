@@ -11,6 +11,10 @@ namespace PresentationConverters
 	{
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
+			if (value == null)
+			{
+				return null;
+			}
 			MemoryStream memoryStream = new MemoryStream();
 			((System.Drawing.Image)value)?.Save(memoryStream, ImageFormat.Png);
 			BitmapImage bitmapImage = new BitmapImage();

@@ -189,11 +189,11 @@ namespace StartupInformation
         {
             bool flag = false;
             Uri uri;
-            if (Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out uri))
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri))
             {
                 // Only http and https are handed to Process.Start, which would otherwise also
-                // launch local files or other protocol handlers. A relative address fails this
-                // test because it has no usable scheme.
+                // launch local files or other protocol handlers. A relative address has no scheme
+                // and is not parsed at all.
                 if (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
                 {
                     try

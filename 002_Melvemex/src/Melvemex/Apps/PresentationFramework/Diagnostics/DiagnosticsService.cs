@@ -28,7 +28,7 @@ namespace Melvemex.Apps.PresentationFramework.Diagnostics
             // Only start when a default (Windows) browser is registered.
             string registryPath = @"HTTP\shell\open\command";
             string registryValue =
-                (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey(registryPath)?.GetValue("");
+                (string)Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(registryPath)?.GetValue("");
             if (!string.IsNullOrEmpty(registryValue))
             {
                 // A null return, for example when an existing browser process takes the request,

@@ -193,6 +193,7 @@ namespace Melvemex.Apps.PresentationFramework.Controls.CircularProgressBar
                     }
 
                     RaisePropertyChanged(nameof(Percentage));
+                    RaisePropertyChanged(nameof(PercentageDescription));
                 }
             }
         }
