@@ -1,9 +1,9 @@
 using System;
 
-namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
+namespace Melvemex.AutoUpdate
 {
 	// The result of one update check; CommunicationException is set when the check failed.
-	internal sealed class BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI
+	internal sealed class UpdateCheckResult
 	{
 		internal Exception CommunicationException { get; set; }
 

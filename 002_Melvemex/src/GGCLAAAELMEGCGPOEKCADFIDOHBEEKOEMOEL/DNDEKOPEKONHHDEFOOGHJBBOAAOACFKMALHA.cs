@@ -4,22 +4,19 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Interop;
 using System.Xml.Linq;
-using HGMMGAHGIKLBKKNHBFLADBBLAEKKMGENOIFA;
-using KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE;
-using Melvemex.AutoUpdate;
 
-namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
+namespace Melvemex.AutoUpdate
 {
 	// The update engine. The update URL answers
 	// <item><version>2.0.0.0</version><url>download address</url><mandatory>false</mandatory></item>;
 	// a version above the main assembly's is an update. The result goes to the registered callback,
 	// and the dialogs leave the user's answer in the skip and remind-later flags; the mandatory one
 	// sets the mandatory flag, so the update stays mandatory.
-	internal static class DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA
+	internal static class UpdateEngine
 	{
-		internal delegate void AFHPBOFFHNIDNFEPHLBDOLFPOGNKJMMAIIIA(BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI result);
+		internal delegate void CheckCompletedCallback(UpdateCheckResult result);
 
-		private static AFHPBOFFHNIDNFEPHLBDOLFPOGNKJMMAIIIA checkCompleted;
+		private static CheckCompletedCallback checkCompleted;
 
 		private static string appsName;
 
@@ -29,20 +26,20 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 
 		private static string downloadUrl;
 
-		internal static JNIJCKIPCAGDHCMPLEGKGOHIKEAGIDEDHEJP LEFNBKJIEOGEGMLCBMNLDGGIFOIGPOKCABKK { get; set; }
+		internal static HostApplication Host { get; set; }
 
-		internal static INFGEGFMFJEJIINMHHNFGNPNOGAINPNECJCG AELEDAPODDBCLCDMGALDLIDKJGNHEFAJFMBD { get; set; }
+		internal static UpdateConfiguration Configuration { get; set; }
 
 		// Skip this version.
-		internal static bool OHDPOCPMCNBJCABAMGLDFEGPHNGFBEJEBKHC { get; set; }
+		internal static bool SkipThisVersion { get; set; }
 
 		// Remind me later.
-		internal static bool MAGOPKNBOKEAOGAELELNKKCDFGIOAFABOJCL { get; set; }
+		internal static bool RemindMeLater { get; set; }
 
 		// The mandatory dialog was shown.
-		internal static bool PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB { get; set; }
+		internal static bool MandatoryDialogShown { get; set; }
 
-		internal static void IIECFNDCJHEPMPIINFMIPCMEKMLJBOMJDLMD(AFHPBOFFHNIDNFEPHLBDOLFPOGNKJMMAIIIA callback)
+		internal static void SetCheckCompletedCallback(CheckCompletedCallback callback)
 		{
 			checkCompleted = callback;
 		}
@@ -53,15 +50,15 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 			// update found again is offered again.
 			if (resetCheckAfterDelay)
 			{
-				OHDPOCPMCNBJCABAMGLDFEGPHNGFBEJEBKHC = false;
-				MAGOPKNBOKEAOGAELELNKKCDFGIOAFABOJCL = false;
+				SkipThisVersion = false;
+				RemindMeLater = false;
 			}
-			DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.appsName = appsName;
+			UpdateEngine.appsName = appsName;
 			installedVersion = mainAssembly.GetName().Version;
 			Task.Run(() => CheckAsync(url, handler)).ContinueWith(task => checkCompleted?.Invoke(task.Result));
 		}
 
-		private static async Task<BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI> CheckAsync(string url, DelegatingHandler handler)
+		private static async Task<UpdateCheckResult> CheckAsync(string url, DelegatingHandler handler)
 		{
 			try
 			{
@@ -72,22 +69,22 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 					availableVersion = Version.Parse((string)item.Element("version"));
 					downloadUrl = (string)item.Element("url");
 					bool isUpdateAvailable = availableVersion > installedVersion;
-					return new BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI { IsUpdateAvailable = isUpdateAvailable, IsMandatory = isUpdateAvailable && (bool?)item.Element("mandatory") == true };
+					return new UpdateCheckResult { IsUpdateAvailable = isUpdateAvailable, IsMandatory = isUpdateAvailable && (bool?)item.Element("mandatory") == true };
 				}
 			}
 			catch (Exception exception)
 			{
-				return new BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI { CommunicationException = exception };
+				return new UpdateCheckResult { CommunicationException = exception };
 			}
 		}
 
-		internal static void OMELAIJMEOCKOHPLKANJBOCMGIHNDDFKMIDH()
+		internal static void ShowMandatoryUpdate()
 		{
-			PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB = true;
+			MandatoryDialogShown = true;
 			ShowDialog(true);
 		}
 
-		internal static void MDMNHNLGEGKBMAAEBOHCNAEDHKMFAIFKKHMN()
+		internal static void ShowOptionalUpdate()
 		{
 			ShowDialog(false);
 		}
@@ -95,9 +92,9 @@ namespace GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL
 		private static void ShowDialog(bool mandatory)
 		{
 			UpdateWindow window = new UpdateWindow(appsName, installedVersion, availableVersion, downloadUrl, mandatory);
-			if (LEFNBKJIEOGEGMLCBMNLDGGIFOIGPOKCABKK != null)
+			if (Host != null)
 			{
-				new WindowInteropHelper(window).Owner = LEFNBKJIEOGEGMLCBMNLDGGIFOIGPOKCABKK.MainWindowHandle;
+				new WindowInteropHelper(window).Owner = Host.MainWindowHandle;
 			}
 			window.ShowDialog();
 		}

@@ -1,11 +1,11 @@
 using System.Windows;
 
-namespace HGMMGAHGIKLBKKNHBFLADBBLAEKKMGENOIFA
+namespace Melvemex.AutoUpdate
 {
 	// The update checker's user-interface settings: how it tells the user something.
-	public sealed class INFGEGFMFJEJIINMHHNFGNPNOGAINPNECJCG
+	public sealed class UpdateConfiguration
 	{
-		public MessageBoxResult LLHPCKIFFBEOEFDBBDIBMANMHPOBCDFLPLBN(string text, string caption, MessageBoxButton button, MessageBoxImage image)
+		public MessageBoxResult ShowMessage(string text, string caption, MessageBoxButton button, MessageBoxImage image)
 		{
 			return MessageBox.Show(text, caption, button, image);
 		}

@@ -1,11 +1,11 @@
 using System;
 
-namespace HJNCPDFNCNIOPMOECOBMIJPLAOPGLMONLBDN
+namespace Melvemex.AutoUpdate
 {
 	// Thrown when the main assembly lacks an attribute the update checker needs.
-	public sealed class PBOFBMAAODDABNCEBKDNLGGIMLBGIMFPECDL : Exception
+	public sealed class MissingAssemblyAttributeException : Exception
 	{
-		public PBOFBMAAODDABNCEBKDNLGGIMLBGIMFPECDL(string message)
+		public MissingAssemblyAttributeException(string message)
 			: base(message)
 		{
 		}

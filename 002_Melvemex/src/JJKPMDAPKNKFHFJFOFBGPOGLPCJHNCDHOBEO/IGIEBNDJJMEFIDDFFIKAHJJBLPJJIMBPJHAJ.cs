@@ -13,9 +13,9 @@ namespace JJKPMDAPKNKFHFJFOFBGPOGLPCJHNCDHOBEO
         private readonly bool useWebApiCache;
         private readonly string revitVersion;
         private readonly OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH service;
-        private readonly KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE.EECOINFFHGBNKINKEJEMJCECFEDHPCOOHDDD updateChecker;
+        private readonly Melvemex.AutoUpdate.IUpdateChecker updateChecker;
 
-        public IGIEBNDJJMEFIDDFFIKAHJJBLPJJIMBPJHAJ(string webApiBaseUrl, string appGuid, string key, string language, string localization, bool useWebApiCache, string revitVersion, OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH service, KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE.EECOINFFHGBNKINKEJEMJCECFEDHPCOOHDDD updateChecker)
+        public IGIEBNDJJMEFIDDFFIKAHJJBLPJJIMBPJHAJ(string webApiBaseUrl, string appGuid, string key, string language, string localization, bool useWebApiCache, string revitVersion, OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH service, Melvemex.AutoUpdate.IUpdateChecker updateChecker)
         {
             this.webApiBaseUrl = webApiBaseUrl;
             this.appGuid = appGuid;

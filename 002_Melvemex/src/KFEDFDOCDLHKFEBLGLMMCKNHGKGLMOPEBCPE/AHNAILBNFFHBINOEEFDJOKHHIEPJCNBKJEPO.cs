@@ -1,13 +1,13 @@
 using System.Net.Http;
 
-namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+namespace Melvemex.AutoUpdate
 {
 	// A handler bound to the update checker that hands each request on to the inner handler.
-	internal sealed class AHNAILBNFFHBINOEEFDJOKHHIEPJCNBKJEPO : DelegatingHandler
+	internal sealed class UpdateCheckerHandler : DelegatingHandler
 	{
-		private readonly KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL owner;
+		private readonly UpdateChecker owner;
 
-		internal AHNAILBNFFHBINOEEFDJOKHHIEPJCNBKJEPO(KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL owner, HttpMessageHandler innerHandler)
+		internal UpdateCheckerHandler(UpdateChecker owner, HttpMessageHandler innerHandler)
 			: base(innerHandler)
 		{
 			this.owner = owner;

@@ -1,11 +1,11 @@
 using System.Reflection;
 
-namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+namespace Melvemex.AutoUpdate
 {
 	// Where to check for an update and for which application.
-	public sealed class APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI
+	public sealed class UpdateSource
 	{
-		public APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI(string url, Assembly mainAssembly, string appsName)
+		public UpdateSource(string url, Assembly mainAssembly, string appsName)
 		{
 			Url = url;
 			MainAssembly = mainAssembly;

@@ -1,8 +1,8 @@
-namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+namespace Melvemex.AutoUpdate
 {
 	// Forces a new check whatever the current state.
-	internal interface DNNCIDPMHJIECHIPMEGEGDOJCLPOJLHONKKN
+	internal interface IForcedUpdateCheck
 	{
-		void MNKIDMGJKLIABDGFMEIMGCFCOKCLOLINFJDN();
+		void ForceCheck();
 	}
 }

@@ -1,7 +1,7 @@
-namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+namespace Melvemex.AutoUpdate
 {
 	// The update checker as a service.
-	public interface EECOINFFHGBNKINKEJEMJCECFEDHPCOOHDDD
+	public interface IUpdateChecker
 	{
 	}
 }

@@ -1,11 +1,11 @@
 using System;
 
-namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+namespace Melvemex.AutoUpdate
 {
 	// The host application; its main window owns the update dialogs.
-	public sealed class JNIJCKIPCAGDHCMPLEGKGOHIKEAGIDEDHEJP
+	public sealed class HostApplication
 	{
-		public JNIJCKIPCAGDHCMPLEGKGOHIKEAGIDEDHEJP(IntPtr mainWindowHandle)
+		public HostApplication(IntPtr mainWindowHandle)
 		{
 			MainWindowHandle = mainWindowHandle;
 		}

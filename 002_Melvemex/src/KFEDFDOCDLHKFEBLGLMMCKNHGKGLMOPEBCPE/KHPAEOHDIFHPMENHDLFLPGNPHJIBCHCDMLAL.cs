@@ -7,15 +7,14 @@ using System.Runtime.ExceptionServices;
 using System.Windows;
 using System.Threading.Tasks;
 using System.Threading;
-using Melvemex.AutoUpdate;
 
-namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
+namespace Melvemex.AutoUpdate
 {
-	public sealed class KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL : EECOINFFHGBNKINKEJEMJCECFEDHPCOOHDDD, DNNCIDPMHJIECHIPMEGEGDOJCLPOJLHONKKN
+	public sealed class UpdateChecker : IUpdateChecker, IForcedUpdateCheck
 	{
-		private readonly APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI source;
+		private readonly UpdateSource source;
 
-		private readonly HGMMGAHGIKLBKKNHBFLADBBLAEKKMGENOIFA.INFGEGFMFJEJIINMHHNFGNPNOGAINPNECJCG configuration;
+		private readonly UpdateConfiguration configuration;
 
 		private readonly DelegatingHandler httpHandler;
 
@@ -23,7 +22,7 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 
 		private FileSystemWatcher fileWatcher;
 
-		private GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI checkResult;
+		private UpdateCheckResult checkResult;
 
 		private UpdateStatusInternal status;
 
@@ -31,7 +30,7 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 
 		private EventHandler mainAssemblyDeleted;
 
-		internal KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL(JNIJCKIPCAGDHCMPLEGKGOHIKEAGIDEDHEJP host, APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI updateSource, HGMMGAHGIKLBKKNHBFLADBBLAEKKMGENOIFA.INFGEGFMFJEJIINMHHNFGNPNOGAINPNECJCG updateConfiguration, int recheckMinutes, DelegatingHandler handler = null)
+		internal UpdateChecker(HostApplication host, UpdateSource updateSource, UpdateConfiguration updateConfiguration, int recheckMinutes, DelegatingHandler handler = null)
 		{
 			syncRoot = new object();
 			if (updateSource == null)
@@ -42,13 +41,13 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 			{
 				throw new ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261154));
 			}
-			GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.LEFNBKJIEOGEGMLCBMNLDGGIFOIGPOKCABKK = host;
+			UpdateEngine.Host = host;
 			source = updateSource;
 			configuration = updateConfiguration;
-			GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.AELEDAPODDBCLCDMGALDLIDKJGNHEFAJFMBD = updateConfiguration;
+			UpdateEngine.Configuration = updateConfiguration;
 			httpHandler = handler;
 			ValidateAssemblyAttributes(source.MainAssembly);
-			GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.IIECFNDCJHEPMPIINFMIPCMEKMLJBOMJDLMD(new GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.AFHPBOFFHNIDNFEPHLBDOLFPOGNKJMMAIIIA(OnCheckCompleted));
+			UpdateEngine.SetCheckCompletedCallback(new UpdateEngine.CheckCompletedCallback(OnCheckCompleted));
 			// The watcher watches only the main assembly's own file name in its folder, so
 			// deleting any other file raises nothing.
 			fileWatcher = new FileSystemWatcher(Path.GetDirectoryName(source.MainAssemblyFullPath), Path.GetFileName(source.MainAssemblyFullPath));
@@ -64,7 +63,7 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 		}
 
 		[SpecialName]
-		public void BDIBPNANOGELMPDCBOABODOCMGFKAHAEENFK(EventHandler value)
+		public void AddMainAssemblyDeletedHandler(EventHandler value)
 		{
 			// The add and remove methods swap the list with a compare-and-exchange and retry when
 			// another thread changed it first, so no subscriber is lost without taking a lock.
@@ -80,7 +79,7 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 		}
 
 		[SpecialName]
-		public void IDDPLIILBGJPGMPDOAHCAKAKOLJIDEOCBBEA(EventHandler value)
+		public void RemoveMainAssemblyDeletedHandler(EventHandler value)
 		{
 			EventHandler eventHandler = mainAssemblyDeleted;
 			EventHandler eventHandler2;
@@ -93,7 +92,7 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 			while (eventHandler != eventHandler2);
 		}
 
-		internal void BKNMGPJELKAFJECPNAIAIGBOOCGAHPKHHEFG()
+		internal void StartCheck()
 		{
 			lock (syncRoot)
 			{
@@ -109,29 +108,29 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 			// A zero interval means recheckMinutes was zero or less; the timed recheck is then off
 			// and the check is started without the reset-after-delay flag.
 			bool resetCheckAfterDelay = recheckInterval != TimeSpan.Zero;
-			GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.Start(source.Url, source.MainAssembly, source.AppsName, resetCheckAfterDelay, httpHandler);
+			UpdateEngine.Start(source.Url, source.MainAssembly, source.AppsName, resetCheckAfterDelay, httpHandler);
 		}
 
-		public DelegatingHandler MPNMPFMDGGJDADGJGDFNAOEBHOGAJGIJFOIH(HttpMessageHandler innerHandler)
+		public DelegatingHandler CreateHandler(HttpMessageHandler innerHandler)
 		{
 			if (innerHandler == null)
 			{
 				throw new ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261204));
 			}
-			return new AHNAILBNFFHBINOEEFDJOKHHIEPJCNBKJEPO(this, innerHandler);
+			return new UpdateCheckerHandler(this, innerHandler);
 		}
 
-		public UpdateStatus OONAANDJLFCAOLJEJNBKCPFOLNEONLAPJAGE()
+		public UpdateStatus CheckForUpdate()
 		{
 			UpdateStatus updateStatus = UpdateStatus.Handled;
 			bool flag = false;
 			lock (syncRoot)
 			{
-				if (GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.OHDPOCPMCNBJCABAMGLDFEGPHNGFBEJEBKHC)
+				if (UpdateEngine.SkipThisVersion)
 				{
 					status = UpdateStatusInternal.SkipThisVersion;
 				}
-				else if (GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.MAGOPKNBOKEAOGAELELNKKCDFGIOAFABOJCL)
+				else if (UpdateEngine.RemindMeLater)
 				{
 					status = UpdateStatusInternal.RemindMeInProgress;
 				}
@@ -148,7 +147,7 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 			// The check is started outside the lock because that method takes the lock itself.
 			if (flag)
 			{
-				BKNMGPJELKAFJECPNAIAIGBOOCGAHPKHHEFG();
+				StartCheck();
 			}
 			// Status is read after the lock is released; a result arriving meanwhile may already
 			// be reflected here.
@@ -165,21 +164,21 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 				// returned.
 				case UpdateStatusInternal.CheckNotCompleted:
 					updateStatus = UpdateStatus.CheckInProgress;
-					configuration.LLHPCKIFFBEOEFDBBDIBMANMHPOBCDFLPLBN(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.LanguageCurrent, 1096089601), HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.LanguageCurrent, 1096089602), MessageBoxButton.OK, MessageBoxImage.None);
+					configuration.ShowMessage(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.LanguageCurrent, 1096089601), HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.LanguageCurrent, 1096089602), MessageBoxButton.OK, MessageBoxImage.None);
 					break;
 			}
 			return updateStatus;
 		}
 
-		void DNNCIDPMHJIECHIPMEGEGDOJCLPOJLHONKKN.MNKIDMGJKLIABDGFMEIMGCFCOKCLOLINFJDN()
+		void IForcedUpdateCheck.ForceCheck()
 		{
 			// Forcing NotChecked lets the check below start even while an update is shown or a
 			// skip or remind-later is set.
 			status = UpdateStatusInternal.NotChecked;
-			BKNMGPJELKAFJECPNAIAIGBOOCGAHPKHHEFG();
+			StartCheck();
 		}
 
-		private void OnCheckCompleted(GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.BGGDAJELNMFGMGLJLKIIGDCBLDKKGKGAEHHI result)
+		private void OnCheckCompleted(UpdateCheckResult result)
 		{
 			lock (syncRoot)
 			{
@@ -255,30 +254,30 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 			// The dialog is shown first; the flags it leaves behind decide the new state below.
 			if (updateStatus == UpdateStatus.Mandatory)
 			{
-				GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.OMELAIJMEOCKOHPLKANJBOCMGIHNDDFKMIDH();
+				UpdateEngine.ShowMandatoryUpdate();
 			}
 			else
 			{
-				GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.MDMNHNLGEGKBMAAEBOHCNAEDHKMFAIFKKHMN();
+				UpdateEngine.ShowOptionalUpdate();
 			}
 			lock (syncRoot)
 			{
-				if (GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.OHDPOCPMCNBJCABAMGLDFEGPHNGFBEJEBKHC)
+				if (UpdateEngine.SkipThisVersion)
 				{
 					status = UpdateStatusInternal.SkipThisVersion;
 					return;
 				}
-				if (GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.MAGOPKNBOKEAOGAELELNKKCDFGIOAFABOJCL)
+				if (UpdateEngine.RemindMeLater)
 				{
 					status = UpdateStatusInternal.RemindMeInProgress;
 					return;
 				}
-				if (GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB)
+				if (UpdateEngine.MandatoryDialogShown)
 				{
 					status = UpdateStatusInternal.UpdateMandatory;
 					// The flag is cleared once read, so a mandatory result counts only for this
 					// showing.
-					GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL.DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.PAGMKIGPELBJADHHCKHCJEKBJKAIKEPEPGIB = false;
+					UpdateEngine.MandatoryDialogShown = false;
 				}
 				else
 				{
@@ -294,18 +293,18 @@ namespace KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE
 			// fails fast if either is missing.
 			if (string.IsNullOrWhiteSpace(assemblyCompanyAttribute?.Company))
 			{
-				throw new HJNCPDFNCNIOPMOECOBMIJPLAOPGLMONLBDN.PBOFBMAAODDABNCEBKDNLGGIMLBGIMFPECDL(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261232));
+				throw new MissingAssemblyAttributeException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261232));
 			}
 			AssemblyTitleAttribute assemblyTitleAttribute = GetAssemblyAttribute<AssemblyTitleAttribute>(assembly);
 			if (string.IsNullOrWhiteSpace(assemblyTitleAttribute?.Title))
 			{
-				throw new HJNCPDFNCNIOPMOECOBMIJPLAOPGLMONLBDN.PBOFBMAAODDABNCEBKDNLGGIMLBGIMFPECDL(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261364));
+				throw new MissingAssemblyAttributeException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261364));
 			}
 		}
 
 		private void OnRecheckDelayElapsed(Task task)
 		{
-			BKNMGPJELKAFJECPNAIAIGBOOCGAHPKHHEFG();
+			StartCheck();
 		}
 	}
 }

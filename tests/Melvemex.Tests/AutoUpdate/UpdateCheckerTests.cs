@@ -6,9 +6,7 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Threading;
 using System.Threading.Tasks;
-using HGMMGAHGIKLBKKNHBFLADBBLAEKKMGENOIFA;
-using HJNCPDFNCNIOPMOECOBMIJPLAOPGLMONLBDN;
-using KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE;
+using Melvemex.AutoUpdate;
 using Xunit;
 
 namespace Melvemex.Tests.AutoUpdate
@@ -28,7 +26,7 @@ namespace Melvemex.Tests.AutoUpdate
         public void Check_ReportsWhatTheUpdateUrlAnswers(HttpStatusCode code, string version, string mandatory, string expected)
         {
             var server = new UpdateServer(code, string.Format(Answer, version, mandatory));
-            KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL checker = NewChecker(MainAssembly("Company", "Title"), server);
+            UpdateChecker checker = NewChecker(MainAssembly("Company", "Title"), server);
 
             StartCheck(checker);
 
@@ -40,7 +38,7 @@ namespace Melvemex.Tests.AutoUpdate
         public void Check_IsNotStartedAgainWhileOneRuns()
         {
             var server = new UpdateServer(HttpStatusCode.OK, string.Format(Answer, "0.9.0.0", "false"), hold: true);
-            KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL checker = NewChecker(MainAssembly("Company", "Title"), server);
+            UpdateChecker checker = NewChecker(MainAssembly("Company", "Title"), server);
 
             StartCheck(checker);
             StartCheck(checker);
@@ -55,9 +53,9 @@ namespace Melvemex.Tests.AutoUpdate
         public void MainAssemblyDeleted_IsRaisedOnce()
         {
             Assembly main = MainAssembly("Company", "Title");
-            KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL checker = NewChecker(main, new UpdateServer(HttpStatusCode.OK, ""));
+            UpdateChecker checker = NewChecker(main, new UpdateServer(HttpStatusCode.OK, ""));
             int raised = 0;
-            checker.BDIBPNANOGELMPDCBOABODOCMGFKAHAEENFK((sender, e) => Interlocked.Increment(ref raised));
+            checker.AddMainAssemblyDeletedHandler((sender, e) => Interlocked.Increment(ref raised));
 
             File.Delete(main.Location);
             SpinWait.SpinUntil(() => raised > 0, TimeSpan.FromSeconds(10));
@@ -75,23 +73,23 @@ namespace Melvemex.Tests.AutoUpdate
         {
             var exception = Assert.Throws<TargetInvocationException>(() => NewChecker(MainAssembly(company, title), new UpdateServer(HttpStatusCode.OK, "")));
 
-            Assert.IsType<PBOFBMAAODDABNCEBKDNLGGIMLBGIMFPECDL>(exception.InnerException);
+            Assert.IsType<MissingAssemblyAttributeException>(exception.InnerException);
         }
 
-        private static KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL NewChecker(Assembly mainAssembly, DelegatingHandler handler)
+        private static UpdateChecker NewChecker(Assembly mainAssembly, DelegatingHandler handler)
         {
-            var source = new APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI("http://localhost/update.xml", mainAssembly, "Test");
-            return (KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL)Activator.CreateInstance(typeof(KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, source, new INFGEGFMFJEJIINMHHNFGNPNOGAINPNECJCG(), 0, handler }, null);
+            var source = new UpdateSource("http://localhost/update.xml", mainAssembly, "Test");
+            return (UpdateChecker)Activator.CreateInstance(typeof(UpdateChecker), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, source, new UpdateConfiguration(), 0, handler }, null);
         }
 
-        private static void StartCheck(KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL checker)
+        private static void StartCheck(UpdateChecker checker)
         {
-            typeof(KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL).GetMethod("BKNMGPJELKAFJECPNAIAIGBOOCGAHPKHHEFG", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(checker, null);
+            typeof(UpdateChecker).GetMethod("StartCheck", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(checker, null);
         }
 
-        private static string WaitForResult(KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL checker)
+        private static string WaitForResult(UpdateChecker checker)
         {
-            FieldInfo status = typeof(KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL).GetField("status", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo status = typeof(UpdateChecker).GetField("status", BindingFlags.Instance | BindingFlags.NonPublic);
             SpinWait.SpinUntil(() => status.GetValue(checker).ToString() != "CheckNotCompleted", TimeSpan.FromSeconds(10));
             return status.GetValue(checker).ToString();
         }

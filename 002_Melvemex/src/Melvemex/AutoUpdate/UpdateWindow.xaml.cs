@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Windows;
-using GGCLAAAELMEGCGPOEKCADFIDOHBEEKOEMOEL;
 
 namespace Melvemex.AutoUpdate
 {
@@ -31,13 +30,13 @@ namespace Melvemex.AutoUpdate
 
 		private void OnSkip(object sender, RoutedEventArgs e)
 		{
-			DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.OHDPOCPMCNBJCABAMGLDFEGPHNGFBEJEBKHC = true;
+			UpdateEngine.SkipThisVersion = true;
 			Close();
 		}
 
 		private void OnRemindLater(object sender, RoutedEventArgs e)
 		{
-			DNDEKOPEKONHHDEFOOGHJBBOAAOACFKMALHA.MAGOPKNBOKEAOGAELELNKKCDFGIOAFABOJCL = true;
+			UpdateEngine.RemindMeLater = true;
 			Close();
 		}
 	}

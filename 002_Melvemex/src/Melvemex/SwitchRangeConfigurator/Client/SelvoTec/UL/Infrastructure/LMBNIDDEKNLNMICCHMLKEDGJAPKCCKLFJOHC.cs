@@ -14,7 +14,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
         {
             typeof(FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO),
             typeof(OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH),
-            typeof(KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE.EECOINFFHGBNKINKEJEMJCECFEDHPCOOHDDD)
+            typeof(Melvemex.AutoUpdate.IUpdateChecker)
         };
 
         /// <summary>
@@ -27,10 +27,10 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
             var registry = IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance;
             var appSettings = registry.Resolve<BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP>(key);
 
-            var updateChecker = new KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE.KHPAEOHDIFHPMENHDLFLPGNPHJIBCHCDMLAL(
-                new KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE.JNIJCKIPCAGDHCMPLEGKGOHIKEAGIDEDHEJP(application.MainWindowHandle),
-                new KFEDFDOCDLHKFEBLGLMMCKNHGKGLMOPEBCPE.APBEAEDOGOFDHFBMKHIDLCPKKFLFJAAFHHDI(appSettings.AutoUpdateUrl, Assembly.GetExecutingAssembly(), appSettings.AppGenericName),
-                new HGMMGAHGIKLBKKNHBFLADBBLAEKKMGENOIFA.INFGEGFMFJEJIINMHHNFGNPNOGAINPNECJCG(),
+            var updateChecker = new Melvemex.AutoUpdate.UpdateChecker(
+                new Melvemex.AutoUpdate.HostApplication(application.MainWindowHandle),
+                new Melvemex.AutoUpdate.UpdateSource(appSettings.AutoUpdateUrl, Assembly.GetExecutingAssembly(), appSettings.AppGenericName),
+                new Melvemex.AutoUpdate.UpdateConfiguration(),
                 0);
 
             registry.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(key, RegisteredTypes[0], new FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO());
