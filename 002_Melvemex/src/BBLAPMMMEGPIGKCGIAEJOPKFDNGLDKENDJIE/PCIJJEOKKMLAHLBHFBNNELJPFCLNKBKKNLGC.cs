@@ -1,9 +1,9 @@
-namespace BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE
+namespace Melvemex.Revit.Utils
 {
     /// <summary>
     /// Options of a wrapped transaction.
     /// </summary>
-    public enum PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC
+    public enum TransactionOptions
     {
         None
     }

@@ -1,11 +1,11 @@
 using System.Windows.Media;
 
-namespace BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN
+namespace Melvemex.AddIn
 {
     /// <summary>
     /// Branding for one localization: names, logos and icons shown in the ribbon and the windows.
     /// </summary>
-    public class IJKINGMAINMGKPIIDBOJOLJGNGHFOKHJDIKP
+    public class BrandingLocalization
     {
         public string LocalizationKey { get; set; }
 

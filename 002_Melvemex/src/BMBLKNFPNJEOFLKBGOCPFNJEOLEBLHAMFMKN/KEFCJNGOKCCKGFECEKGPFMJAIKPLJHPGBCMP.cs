@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN
+namespace Melvemex.AddIn
 {
     /// <summary>
     /// The add-in's application settings, built at startup and registered for the commands.
     /// </summary>
-    public class KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP
+    public class AppSettings
     {
         public string AppGenericName { get; set; }
 
@@ -29,6 +29,6 @@ namespace BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN
 
         public bool IsPilot { get; set; }
 
-        public List<IJKINGMAINMGKPIIDBOJOLJGNGHFOKHJDIKP> BrandingLocalizations { get; } = new List<IJKINGMAINMGKPIIDBOJOLJGNGHFOKHJDIKP>();
+        public List<BrandingLocalization> BrandingLocalizations { get; } = new List<BrandingLocalization>();
     }
 }

@@ -1,4 +1,4 @@
-namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+namespace FamilyCreation
 {
     /// <summary>
     /// The family downloads of the family creation classes, fetched as FamilyLoading.DownloadManager
@@ -6,17 +6,17 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
     /// </summary>
     public static class DownloadManager
     {
-        public static string LCFIKIBIJAANEILBBLEFAGIILCPKPPHKOICN(string familyName)
+        public static string Download(string familyName)
         {
             return FamilyLoading.DownloadManager.Download(familyName);
         }
 
-        public static string DJCDIPNLLBNEDGEAOJNMFFFDHBKEPJLMPFIK(bool hosted, string familyName)
+        public static string Download(bool hosted, string familyName)
         {
             return FamilyLoading.DownloadManager.Download(familyName, hosted);
         }
 
-        public static string EMIDHHPMGECEBMCJHLNECPPDCIKALKKPDMLD(int coverClass, string familyName)
+        public static string Download(int coverClass, string familyName)
         {
             return FamilyLoading.DownloadManager.Download(familyName, coverClass);
         }

@@ -1,23 +1,25 @@
 using Autodesk.Revit.DB;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
 
-namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+namespace FamilyCreation
 {
     /// <summary>
     /// Base of the family creation classes: the family loader role of FamilyLoading.FamilyLoaderBase,
-    /// with the family loaded by MIDMBO....
+    /// with the family loaded by LoadDownloadedFamily.
     /// </summary>
-    public abstract class FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH : FamilyLoading.FamilyLoaderBase
+    public abstract class FamilyCreationBase : FamilyLoading.FamilyLoaderBase
     {
-        protected FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH(Document document, KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN library, FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EFIIODLPNKMIPEHDOLHBINFPAOHOMAMFLDKL options, bool hosted, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings)
+        protected FamilyCreationBase(Document document, ProductLibrary library, IRevitModelInformation options, bool hosted, CreationSettings settings)
             : base(document, hosted)
         {
         }
 
-        protected abstract Family MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME();
+        protected abstract Family LoadDownloadedFamily();
 
         protected sealed override Family LoadFamily()
         {
-            return MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME();
+            return LoadDownloadedFamily();
         }
     }
 }

@@ -1,17 +1,19 @@
 using Autodesk.Revit.DB;
 using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
 
-namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+namespace FamilyCreation
 {
-    public class FloorProbeFamilyCreation : FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH
+    public class FloorProbeFamilyCreation : FamilyCreationBase
     {
         private readonly FloorProbeProperties floorProbeProperties;
 
         /// <summary>
-        /// properties must not be null. Line 159 dereferences it with no check, so null surfaces as
+        /// properties must not be null. It is dereferenced with no check, so null surfaces as
         /// a NullReferenceException.
         /// </summary>
-        public FloorProbeFamilyCreation(Document document, FloorProbeProperties properties, KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN library, FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EFIIODLPNKMIPEHDOLHBINFPAOHOMAMFLDKL options, bool hosted, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings)
+        public FloorProbeFamilyCreation(Document document, FloorProbeProperties properties, ProductLibrary library, IRevitModelInformation options, bool hosted, CreationSettings settings)
             : base(document, library, options, hosted, settings)
         {
             PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
@@ -23,17 +25,17 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
 
         protected override string FamilyName => floorProbeProperties.FamilyName;
 
-        protected override Family MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME()
+        protected override Family LoadDownloadedFamily()
         {
             // The family file path is resolved by family name alone; the hosted flag does not
             // affect which file is chosen for floor probes.
-            string text = DownloadManager.LCFIKIBIJAANEILBBLEFAGIILCPKPPHKOICN(FamilyName);
+            string text = DownloadManager.Download(FamilyName);
             // The file is opened as a separate document, and the family is then loaded from it
             // into the target project document.
             Document document = Document.Application.OpenDocumentFile(text);
             try
             {
-                return document.LoadFamily(Document, GEPMHJEMPOFKIBIHHEOCIFDKGDDCFBALPDFE.HGNCBAOIGLICOBOLIOMIDGAJJIEIGBLJDMOP.DKHGOLGEJKLOFKEOJCIHKPAGKOJLDBPGOBAB());
+                return document.LoadFamily(Document, LoadOptionsProvider.Create());
             }
             finally
             {

@@ -1,10 +1,12 @@
 using System;
 using Autodesk.Revit.DB;
 using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
 
-namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+namespace FamilyCreation
 {
-    public class InsertFamilyCreation : FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH
+    public class InsertFamilyCreation : FamilyCreationBase
     {
         private readonly InsertProperties insertProperties;
 
@@ -12,7 +14,7 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
         /// Note the parameter order: hosted comes before options here, which is the reverse of
         /// FloorProbeFamilyCreation.
         /// </summary>
-        public InsertFamilyCreation(Document document, InsertProperties properties, KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN library, bool hosted, FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EFIIODLPNKMIPEHDOLHBINFPAOHOMAMFLDKL options, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings)
+        public InsertFamilyCreation(Document document, InsertProperties properties, ProductLibrary library, bool hosted, IRevitModelInformation options, CreationSettings settings)
             : base(document, library, options, hosted, settings)
         {
             PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
@@ -23,15 +25,15 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
 
         protected override string FamilyName => insertProperties.FamilyName;
 
-        protected override Family MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME ()
+        protected override Family LoadDownloadedFamily ()
         {
             // The file path depends on both Hosted and FamilyName, so hosted and unhosted inserts
             // can resolve to different family files.
-            string text = DownloadManager.DJCDIPNLLBNEDGEAOJNMFFFDHBKEPJLMPFIK (Hosted, FamilyName);
+            string text = DownloadManager.Download (Hosted, FamilyName);
             Document document = Document.Application.OpenDocumentFile(text);
             try
             {
-                return document.LoadFamily(Document, GEPMHJEMPOFKIBIHHEOCIFDKGDDCFBALPDFE.HGNCBAOIGLICOBOLIOMIDGAJJIEIGBLJDMOP.DKHGOLGEJKLOFKEOJCIHKPAGKOJLDBPGOBAB());
+                return document.LoadFamily(Document, LoadOptionsProvider.Create());
             }
             finally
             {

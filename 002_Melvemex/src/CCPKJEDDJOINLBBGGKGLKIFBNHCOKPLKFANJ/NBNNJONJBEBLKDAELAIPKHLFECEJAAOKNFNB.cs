@@ -3,15 +3,18 @@ using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
+using Melvemex.Revit.Utils;
 
-namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
+namespace FamilyCreation
 {
-    public class NBNNJONJBEBLKDAELAIPKHLFECEJAAOKNFNB : FIBMPAFLCCOINMIBDFKDOBBKFIKFOPPEFNHH
+    public class CoverFamilyCreation : FamilyCreationBase
     {
         private readonly CoverProperties _coverProperties;
         private readonly string _abrhLocalization;
 
-        public NBNNJONJBEBLKDAELAIPKHLFECEJAAOKNFNB(Document document, CoverProperties coverProperties, KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN model, bool isMaerklein, FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EFIIODLPNKMIPEHDOLHBINFPAOHOMAMFLDKL revitModelInformation, string abrhLocalization, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK progressStep) : base(document, model, revitModelInformation, isMaerklein, progressStep)
+        public CoverFamilyCreation(Document document, CoverProperties coverProperties, ProductLibrary model, bool isMaerklein, IRevitModelInformation revitModelInformation, string abrhLocalization, CreationSettings progressStep) : base(document, model, revitModelInformation, isMaerklein, progressStep)
         {
             // The cover properties supply the family name, version and category, so null is
             // rejected at once.
@@ -24,15 +27,15 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
         /// Opens the downloaded family file, strips the types of other languages, sets the category
         /// formula, then loads the result into the host model.
         /// </summary>
-        protected override Family MIDMBOFBGGGKBJHFMHPKGAHLPGPDHLBAJFME()
+        protected override Family LoadDownloadedFamily()
         {
-            string filePath = DownloadManager.EMIDHHPMGECEBMCJHLNECPPDCIKALKKPDMLD((int)_coverProperties.CoverClass, FamilyName);
+            string filePath = DownloadManager.Download((int)_coverProperties.CoverClass, FamilyName);
             var document = Document.Application.OpenDocumentFile(filePath);
             try
             {
                 DeleteOtherLocalizationTypes(document);
                 SetCategoryFormula(document);
-                return document.LoadFamily(Document, GEPMHJEMPOFKIBIHHEOCIFDKGDDCFBALPDFE.HGNCBAOIGLICOBOLIOMIDGAJJIEIGBLJDMOP.DKHGOLGEJKLOFKEOJCIHKPAGKOJLDBPGOBAB());
+                return document.LoadFamily(Document, LoadOptionsProvider.Create());
             }
             finally
             {
@@ -44,11 +47,11 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
         private void DeleteOtherLocalizationTypes(Document document)
         {
             ICollection<Element> elements = new FilteredElementCollector(document).OfClass(typeof(Family)).OfClass(typeof(Family)).ToElements();
-            List<string> localizations = new List<string>(JHMGDDPNINMDPHEOPJJJMAHLHLCIMCAKFJIA.PMDDDGAMJCJJFKHODEIFDBGKIMAIGLKFDGLH.BHJDDNJHPIOENNKMKMDHJOJDNOKFLGKEDNDC.Count);
+            List<string> localizations = new List<string>(SwiRaC.Localization.LocalizationKeys.All.Count);
             // The current localization is skipped, ignoring case, so the types of the chosen
             // language are never deleted; keys are upper-cased to match the upper-cased suffix
             // below.
-            localizations.AddRange(JHMGDDPNINMDPHEOPJJJMAHLHLCIMCAKFJIA.PMDDDGAMJCJJFKHODEIFDBGKIMAIGLKFDGLH.BHJDDNJHPIOENNKMKMDHJOJDNOKFLGKEDNDC.Where(localization => !string.Equals(localization, _abrhLocalization, StringComparison.OrdinalIgnoreCase)).Select(localization => $"_{localization}_{localization}".ToUpper()));
+            localizations.AddRange(SwiRaC.Localization.LocalizationKeys.All.Where(localization => !string.Equals(localization, _abrhLocalization, StringComparison.OrdinalIgnoreCase)).Select(localization => $"_{localization}_{localization}".ToUpper()));
             ICollection<ElementId> elementIds = new List<ElementId>(elements.Count);
             foreach (Element elem in elements)
             {
@@ -62,7 +65,7 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
             }
             const string transactionName = "KJEDDJOIN";
             // Deletion runs in its own transaction on the family document, not on the host model.
-            MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL.ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD.Wrap(document, transactionName, () =>
+            TransactionWrapper.Wrap(document, transactionName, () =>
             {
                 document.Delete(elementIds);
             });
@@ -72,8 +75,8 @@ namespace CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ
             const string transactionName = "KJEDDJOIN";
             // The parameter is looked up by shared GUID, so renaming it in the family does not
             // break the lookup.
-            var parameter = document.FamilyManager.get_Parameter(FNMDAHNGFEHOHAKFBMMPNFKJCCCMHALFOIGL.PHBCGGKOMHDGJBODFAHJNMCNFDLIGFOHHLKF.JFIHKOIBBDFJEGBAIFOHJHPPGHLIPNCDLALL.Guid);
-            MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL.ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD.Wrap(document, transactionName, BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE.PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC.None, () =>
+            var parameter = document.FamilyManager.get_Parameter(RalroRen.ParameterDefinitions.CoverParameter.CategoryFormula.Guid);
+            TransactionWrapper.Wrap(document, transactionName, TransactionOptions.None, () =>
             {
                 // The category from the cover properties is placed between two fixed literals to
                 // form the formula text.

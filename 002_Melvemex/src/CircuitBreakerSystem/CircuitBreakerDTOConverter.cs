@@ -25,7 +25,7 @@ namespace CircuitBreakerSystem
             {
                 // Casting -1 sets every bit of the mask, requesting all model part data; the
                 // circuit is named with name and number.
-                return new INKCIFBKMLDBBHDLBLOLCJFKAPFPHDJFCBIO(CircuitNameType.CircuitNameAndNumber).DEIEOIOLGLOMIKHAPILHFKPBIFLLGEPNMMFB(familyInstance, unchecked((ELModelPartDataMask)(-1)));
+                return new CircuitBreakerDTOBuilder(CircuitNameType.CircuitNameAndNumber).Build(familyInstance, unchecked((ELModelPartDataMask)(-1)));
             }
             else
             {

@@ -8,16 +8,16 @@ namespace CircuitBreakerSystem
     /// <summary>
     /// Builds the transfer object of a circuit breaker instance.
     /// </summary>
-    public class INKCIFBKMLDBBHDLBLOLCJFKAPFPHDJFCBIO
+    public class CircuitBreakerDTOBuilder
     {
         private readonly CircuitNameType circuitNameType;
 
-        public INKCIFBKMLDBBHDLBLOLCJFKAPFPHDJFCBIO(CircuitNameType circuitNameType)
+        public CircuitBreakerDTOBuilder(CircuitNameType circuitNameType)
         {
             this.circuitNameType = circuitNameType;
         }
 
-        public GenericDTO DEIEOIOLGLOMIKHAPILHFKPBIFLLGEPNMMFB(FamilyInstance familyInstance, ELModelPartDataMask dataMask)
+        public GenericDTO Build(FamilyInstance familyInstance, ELModelPartDataMask dataMask)
         {
             return new GenericDTO { ElementId = familyInstance.Id.IntegerValue, Name = familyInstance.Name };
         }

@@ -1,13 +1,13 @@
 using Autodesk.Revit.DB;
 
-namespace EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
 {
     /// <summary>
     /// The parameters of a cover symbol.
     /// </summary>
-    public class BEBDFGFMHFEGJOEGEAOJMHEMMBDHPMPMHAOI : FamilySymbolProxy
+    public class CoverSymbolProxy : FamilySymbolProxy
     {
-        public BEBDFGFMHFEGJOEGEAOJMHEMMBDHPMPMHAOI(FamilySymbol familySymbol) : base(familySymbol)
+        public CoverSymbolProxy(FamilySymbol familySymbol) : base(familySymbol)
         {
         }
 

@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 
-namespace EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
 {
     /// <summary>
     /// Writes product values to a family symbol, each setter to one parameter of the symbol: the

@@ -1,13 +1,13 @@
 using Autodesk.Revit.DB;
 
-namespace EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
 {
     /// <summary>
     /// The parameters of a frame symbol; the three angles are in radians.
     /// </summary>
-    public class PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO : FamilySymbolProxy
+    public class FrameSymbolProxy : FamilySymbolProxy
     {
-        public PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO(FamilySymbol familySymbol) : base(familySymbol)
+        public FrameSymbolProxy(FamilySymbol familySymbol) : base(familySymbol)
         {
         }
 

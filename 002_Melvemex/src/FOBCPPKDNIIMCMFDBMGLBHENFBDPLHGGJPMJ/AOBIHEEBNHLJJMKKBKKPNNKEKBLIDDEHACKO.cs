@@ -1,9 +1,9 @@
-namespace FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services
 {
     /// <summary>
     /// The user's settings: proxy login, web API address and cache, language and localization.
     /// </summary>
-    public class AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO
+    public class UserSettings
     {
         public string ProxyUserName { get; set; }
 

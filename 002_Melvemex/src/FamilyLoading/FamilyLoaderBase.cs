@@ -1,7 +1,7 @@
 namespace FamilyLoading {
     /// <summary>
     /// Loads one family into Document. The derived loaders fetch the family file and load it; the
-    /// family creation classes (FIBMPA...) take the same role through this base.
+    /// family creation classes (FamilyCreation.FamilyCreationBase) take the same role through this base.
     /// </summary>
     public abstract class FamilyLoaderBase {
         protected FamilyLoaderBase(Autodesk.Revit.DB.Document document, Configuration.LoaderConfiguration configuration, Symbols.SymbolContext symbolContext, bool hosted, Logging.ProgressReporter progressReporter) : this(document, hosted) {

@@ -1,13 +1,13 @@
 using Autodesk.Revit.DB;
 
-namespace GEPMHJEMPOFKIBIHHEOCIFDKGDDCFBALPDFE
+namespace FamilyCreation
 {
     /// <summary>
     /// The family load policy of the family creation, the one of FamilyLoading.LoadOptionsFactory.
     /// </summary>
-    public static class HGNCBAOIGLICOBOLIOMIDGAJJIEIGBLJDMOP
+    public static class LoadOptionsProvider
     {
-        public static IFamilyLoadOptions DKHGOLGEJKLOFKEOJCIHKPAGKOJLDBPGOBAB()
+        public static IFamilyLoadOptions Create()
         {
             return FamilyLoading.LoadOptionsFactory.Create();
         }

@@ -1,13 +1,13 @@
 using System.Windows;
 
-namespace HCCLAPKLDEIPOLGOAEIDMBNECPAFDCBGOAOH
+namespace StartupInformation.StartupInformationViews
 {
-	public partial class BCEGIBOMLABFHKKCIPNFMCMFNAFFGJALMAID : Window
+	public partial class WebBrowserWindow : Window
 	{
 		/// <summary>
 		/// Hosts a Windows Forms web browser control inside a WPF window.
 		/// </summary>
-		public BCEGIBOMLABFHKKCIPNFMCMFNAFFGJALMAID()
+		public WebBrowserWindow()
 		{
 			InitializeComponent();
 		}

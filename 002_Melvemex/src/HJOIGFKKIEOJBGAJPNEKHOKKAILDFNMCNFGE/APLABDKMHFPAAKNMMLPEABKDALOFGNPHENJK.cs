@@ -1,9 +1,9 @@
-namespace HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services
 {
     /// <summary>
     /// The settings handed through the family creation and the symbol configurators.
     /// </summary>
-    public class APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK
+    public class CreationSettings
     {
     }
 }

@@ -1,9 +1,9 @@
-namespace HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services
 {
     /// <summary>
     /// A service the commands register for themselves (see CommandBase).
     /// </summary>
-    public interface FDNFFCJKPLLJKJANKDJEPDMINLENEMGBADJB
+    public interface ICommandService
     {
     }
 }

@@ -1,6 +1,6 @@
-namespace HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services
 {
-    public class IBIDODEKJELBLKMACJBBJDLKEKOOFNLFLLKJ : FDNFFCJKPLLJKJANKDJEPDMINLENEMGBADJB
+    public class CommandService : ICommandService
     {
     }
 }

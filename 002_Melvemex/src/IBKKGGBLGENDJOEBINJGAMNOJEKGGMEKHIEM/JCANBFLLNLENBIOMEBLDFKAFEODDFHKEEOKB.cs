@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
 
-namespace IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM
+namespace SwiRaC.Infrastructure
 {
     /// <summary>
     /// The add-in's service registry: one instance per key and service type.
     /// </summary>
-    public sealed class JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB
+    public sealed class ServiceRegistry
     {
         private readonly Dictionary<Tuple<string, Type>, object> services = new Dictionary<Tuple<string, Type>, object>();
 
-        public static JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB Instance { get; } = new JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB();
+        public static ServiceRegistry Instance { get; } = new ServiceRegistry();
 
         /// <summary>Registers the instance, replacing one registered before under the same key and type.</summary>
-        public void HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(string key, Type serviceType, object instance)
+        public void Register(string key, Type serviceType, object instance)
         {
             services[Tuple.Create(key, serviceType)] = instance;
         }

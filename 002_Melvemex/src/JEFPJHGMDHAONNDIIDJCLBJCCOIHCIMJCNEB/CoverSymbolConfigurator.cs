@@ -1,17 +1,21 @@
 using System;
 using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies;
+using Melvemex.Revit.Utils;
 
-namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
+namespace SymbolConfigurators
 {
     /// <summary>
     /// Fills a cover family symbol with manufacturer product data. Unlike the frame configurator,
     /// it writes no orientation or gang dimensions.
     /// </summary>
-    public class CoverSymbolConfigurator : EHHLCEEFPBIGFFCIENJBLLGLKFGNIHCMLIOH
+    public class CoverSymbolConfigurator : SymbolConfiguratorBase
     {
         private readonly CoverProperties coverProperties;
 
-        public CoverSymbolConfigurator (Autodesk.Revit.DB.Family family, CoverProperties properties, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings) : base(family, settings)
+        public CoverSymbolConfigurator (Autodesk.Revit.DB.Family family, CoverProperties properties, CreationSettings settings) : base(family, settings)
         {
             PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
             // A null properties argument is rejected at construction time.
@@ -25,17 +29,17 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
 
         protected override string FamilySymbolName => CoverProperties.FamilySymbolName;
 
-        public override void DOHIDLIPBHFAMACKPJPIBCBDHLNMEPKOJANB (Autodesk.Revit.DB.FamilySymbol familySymbol)
+        public override void ConfigureSymbol (Autodesk.Revit.DB.FamilySymbol familySymbol)
         {
-            var elementProxy = new EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.BEBDFGFMHFEGJOEGEAOJMHEMMBDHPMPMHAOI (familySymbol);
+            var elementProxy = new CoverSymbolProxy (familySymbol);
             string transactionName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247746);
 
             // This overload takes an extra option value (None here) and two trailing nulls. All
             // parameter writes still share one transaction on the symbol's document.
-            MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL.ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD.Wrap (
+            TransactionWrapper.Wrap (
                 familySymbol.Document,
                 transactionName,
-                BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE.PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC.None,
+                TransactionOptions.None,
                 delegate
                 {
                     elementProxy.DCAMLGPNEIEMCODAILEHKLBKOMMFCNFOIEAL (CoverProperties.Manufacturer);
@@ -53,7 +57,7 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
                     elementProxy.MHHIENHCFBMEJMOIHIGAOADKAALKMPJDFGIF (CoverProperties.ETIM);
                     // The material is looked up through the family's document before it is
                     // assigned to the symbol.
-                    Autodesk.Revit.DB.Material material = new KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.ECCEOMEGGBIMBDIIHIDBFNONCNOPCMLBGCGI (Family.Document).GBHOKONJLIFEICGDPEFGLDONACNEECDEOFCO (CoverProperties.Material);
+                    Autodesk.Revit.DB.Material material = new MaterialLibrary (Family.Document).GetOrCreate (CoverProperties.Material);
                     elementProxy.KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE (material);
                     elementProxy.EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL (CoverProperties.ManufacturerURL);
                     elementProxy.PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD (CoverProperties.ManufacturerType);

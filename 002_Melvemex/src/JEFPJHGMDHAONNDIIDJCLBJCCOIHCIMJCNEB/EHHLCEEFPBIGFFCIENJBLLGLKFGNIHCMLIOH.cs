@@ -1,14 +1,16 @@
 using System.Linq;
 using Autodesk.Revit.DB;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.Revit.Utils;
 
-namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
+namespace SymbolConfigurators
 {
     /// <summary>
     /// Base of the symbol configurators: fills the family's symbol named FamilySymbolName.
     /// </summary>
-    public abstract class EHHLCEEFPBIGFFCIENJBLLGLKFGNIHCMLIOH
+    public abstract class SymbolConfiguratorBase
     {
-        protected EHHLCEEFPBIGFFCIENJBLLGLKFGNIHCMLIOH(Family family, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings)
+        protected SymbolConfiguratorBase(Family family, CreationSettings settings)
         {
             Family = family;
         }
@@ -17,7 +19,7 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
 
         protected abstract string FamilySymbolName { get; }
 
-        public abstract void DOHIDLIPBHFAMACKPJPIBCBDHLNMEPKOJANB(FamilySymbol familySymbol);
+        public abstract void ConfigureSymbol(FamilySymbol familySymbol);
 
         /// <summary>
         /// Takes the symbol named FamilySymbolName, or makes it as a copy of the family's first
@@ -30,12 +32,12 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
             FamilySymbol familySymbol = symbols.FirstOrDefault(symbol => symbol.Name == FamilySymbolName);
             if (familySymbol == null)
             {
-                MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL.ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD.Wrap(document, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(247746), () =>
+                TransactionWrapper.Wrap(document, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(247746), () =>
                 {
                     familySymbol = (FamilySymbol)symbols.First().Duplicate(FamilySymbolName);
                 });
             }
-            DOHIDLIPBHFAMACKPJPIBCBDHLNMEPKOJANB(familySymbol);
+            ConfigureSymbol(familySymbol);
             return familySymbol;
         }
     }

@@ -1,10 +1,14 @@
 using System;
 using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
 using Melvemex.SwitchRangeConfigurator.Shared.Enums;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies;
+using Melvemex.Revit.Utils;
 
-namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
+namespace SymbolConfigurators
 {
-    public class FrameSymbolConfigurator : EHHLCEEFPBIGFFCIENJBLLGLKFGNIHCMLIOH
+    public class FrameSymbolConfigurator : SymbolConfiguratorBase
     {
         protected readonly FrameProperties frameProperties;
         protected readonly bool isHosted;
@@ -13,7 +17,7 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
         /// Frame data is required; a null properties argument fails here rather than later, when
         /// the symbol is filled inside the transaction.
         /// </summary>
-        public FrameSymbolConfigurator (Autodesk.Revit.DB.Family family, FrameProperties properties, bool hosted, HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK settings) : base(family, settings)
+        public FrameSymbolConfigurator (Autodesk.Revit.DB.Family family, FrameProperties properties, bool hosted, CreationSettings settings) : base(family, settings)
         {
             PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
             if (properties == null)
@@ -31,12 +35,12 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
         /// All writes to the symbol happen in one named transaction on the symbol's document, so
         /// the parameters change together or not at all.
         /// </summary>
-        public override void DOHIDLIPBHFAMACKPJPIBCBDHLNMEPKOJANB (Autodesk.Revit.DB.FamilySymbol familySymbol)
+        public override void ConfigureSymbol (Autodesk.Revit.DB.FamilySymbol familySymbol)
         {
-            var elementProxy = new EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO (familySymbol);
+            var elementProxy = new FrameSymbolProxy (familySymbol);
             string text = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247746);
 
-            MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL.ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD.Wrap (familySymbol.Document, text, delegate
+            TransactionWrapper.Wrap (familySymbol.Document, text, delegate
             {
                 // Orientation is written before the product data. The rotation argument of 0.0
                 // only matters for hosted frames; for unhosted ones ApplyOrientation ignores it.
@@ -57,7 +61,7 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
                 elementProxy.PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD (frameProperties.ManufacturerType);
                 // The material is resolved against the family's document, not the symbol's, and
                 // the resolved Material object is what gets assigned.
-                Autodesk.Revit.DB.Material material = new KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.ECCEOMEGGBIMBDIIHIDBFNONCNOPCMLBGCGI (Family.Document).GBHOKONJLIFEICGDPEFGLDONACNEECDEOFCO (frameProperties.Material);
+                Autodesk.Revit.DB.Material material = new MaterialLibrary (Family.Document).GetOrCreate (frameProperties.Material);
                 elementProxy.KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE (material);
                 elementProxy.EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL (frameProperties.ManufacturerURL);
                 elementProxy.APKBAKEGBIEPIDNGHBINPFDGMPEKKHFOBNOO (frameProperties.NumberOfGangs);
@@ -77,7 +81,7 @@ namespace JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB
         /// Vertical orientation always gives a quarter turn on the last value, whether hosted or
         /// not.
         /// </summary>
-        protected void ApplyOrientation (EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO elementProxy, bool hosted, FrameProperties properties, double rotation)
+        protected void ApplyOrientation (FrameSymbolProxy elementProxy, bool hosted, FrameProperties properties, double rotation)
         {
             // Hosted: the first two angles are zero, and a non-vertical frame uses the caller's
             // rotation, e.g. rotation 0.0 gives 0.0.

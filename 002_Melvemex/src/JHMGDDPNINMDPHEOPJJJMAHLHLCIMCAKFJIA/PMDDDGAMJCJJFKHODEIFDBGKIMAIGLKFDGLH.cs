@@ -1,12 +1,14 @@
 using System.Collections.Generic;
+using Melvemex.AddIn;
+using SwiRaC.Infrastructure;
 
-namespace JHMGDDPNINMDPHEOPJJJMAHLHLCIMCAKFJIA
+namespace SwiRaC.Localization
 {
-    public static class PMDDDGAMJCJJFKHODEIFDBGKIMAIGLKFDGLH
+    public static class LocalizationKeys
     {
         /// <summary>
         /// All localization keys: those of the registered app settings.
         /// </summary>
-        public static ICollection<string> BHJDDNJHPIOENNKMKMDHJOJDNOKFLGKEDNDC => IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance.Resolve<BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642)).Localizations.Keys;
+        public static ICollection<string> All => ServiceRegistry.Instance.Resolve<AppSettings>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642)).Localizations.Keys;
     }
 }

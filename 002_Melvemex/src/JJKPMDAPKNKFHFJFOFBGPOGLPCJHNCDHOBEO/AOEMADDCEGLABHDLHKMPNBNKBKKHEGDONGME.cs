@@ -1,9 +1,9 @@
-namespace JJKPMDAPKNKFHFJFOFBGPOGLPCJHNCDHOBEO
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.DataAccess
 {
     /// <summary>
     /// Access to the add-in's data on the web API.
     /// </summary>
-    public interface AOEMADDCEGLABHDLHKMPNBNKBKKHEGDONGME
+    public interface IApplicationDataAccessor
     {
     }
 }

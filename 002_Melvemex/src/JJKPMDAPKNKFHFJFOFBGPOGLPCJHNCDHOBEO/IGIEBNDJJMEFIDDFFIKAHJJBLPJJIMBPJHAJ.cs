@@ -1,9 +1,9 @@
-namespace JJKPMDAPKNKFHFJFOFBGPOGLPCJHNCDHOBEO
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.DataAccess
 {
     /// <summary>
     /// The web API data accessor for one application, Revit version, language and localization.
     /// </summary>
-    public class IGIEBNDJJMEFIDDFFIKAHJJBLPJJIMBPJHAJ : AOEMADDCEGLABHDLHKMPNBNKBKKHEGDONGME
+    public class ApplicationDataAccessor : IApplicationDataAccessor
     {
         private readonly string webApiBaseUrl;
         private readonly string appGuid;
@@ -12,10 +12,10 @@ namespace JJKPMDAPKNKFHFJFOFBGPOGLPCJHNCDHOBEO
         private readonly string localization;
         private readonly bool useWebApiCache;
         private readonly string revitVersion;
-        private readonly OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH service;
+        private readonly DataAccessService service;
         private readonly Melvemex.AutoUpdate.IUpdateChecker updateChecker;
 
-        public IGIEBNDJJMEFIDDFFIKAHJJBLPJJIMBPJHAJ(string webApiBaseUrl, string appGuid, string key, string language, string localization, bool useWebApiCache, string revitVersion, OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH service, Melvemex.AutoUpdate.IUpdateChecker updateChecker)
+        public ApplicationDataAccessor(string webApiBaseUrl, string appGuid, string key, string language, string localization, bool useWebApiCache, string revitVersion, DataAccessService service, Melvemex.AutoUpdate.IUpdateChecker updateChecker)
         {
             this.webApiBaseUrl = webApiBaseUrl;
             this.appGuid = appGuid;

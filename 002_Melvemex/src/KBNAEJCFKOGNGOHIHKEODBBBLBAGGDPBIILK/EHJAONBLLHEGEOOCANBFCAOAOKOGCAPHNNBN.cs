@@ -1,9 +1,9 @@
-namespace KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library
 {
     /// <summary>
     /// The product library (model) a family creation is given.
     /// </summary>
-    public class EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN
+    public class ProductLibrary
     {
     }
 }

@@ -1,13 +1,13 @@
 using System;
 using Autodesk.Revit.DB;
 
-namespace MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL
+namespace Melvemex.Revit.Utils
 {
     /// <summary>
     /// Runs an action inside one named transaction on a document: committed when the action
     /// returns, rolled back when it throws.
     /// </summary>
-    public static class ENNBBDIFLEPAKMKJOADBEPANGDHJJDEMLEKD
+    public static class TransactionWrapper
     {
         public static void Wrap(Document document, string name, Action action)
         {
@@ -22,7 +22,7 @@ namespace MAJPCNDDPHHJDIFHCHFBGOEJKPEBEMKEDJGL
         /// <summary>
         /// The callers pass None and two nulls; the transaction is the one of the overload above.
         /// </summary>
-        public static void Wrap(Document document, string name, BBLAPMMMEGPIGKCGIAEJOPKFDNGLDKENDJIE.PCIJJEOKKMLAHLBHFBNNELJPFCLNKBKKNLGC options, Action action, object first, object second)
+        public static void Wrap(Document document, string name, TransactionOptions options, Action action, object first, object second)
         {
             Wrap(document, name, action);
         }

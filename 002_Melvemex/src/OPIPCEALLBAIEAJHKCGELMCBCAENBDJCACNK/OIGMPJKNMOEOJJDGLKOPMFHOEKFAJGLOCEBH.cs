@@ -1,9 +1,9 @@
-namespace OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK
+namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.DataAccess
 {
     /// <summary>
     /// A service the web data accessor is given at construction; registered at startup.
     /// </summary>
-    public class OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH
+    public class DataAccessService
     {
     }
 }

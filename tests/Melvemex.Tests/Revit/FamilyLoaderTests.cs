@@ -2,11 +2,14 @@ using System;
 using System.IO;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
-using CCPKJEDDJOINLBBGGKGLKIFBNHCOKPLKFANJ;
+using FamilyCreation;
 using FamilyLoading;
 using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
 using Xunit;
-using Settings = FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Library;
+using SwiRaC.Infrastructure;
+using Settings = Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services.UserSettings;
 
 namespace Melvemex.Tests.Revit
 {
@@ -17,7 +20,7 @@ namespace Melvemex.Tests.Revit
 
         public FamilyLoaderTests()
         {
-            IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(Settings), new Settings { WebApiBaseUrl = new Uri(source).AbsoluteUri });
+            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(Settings), new Settings { WebApiBaseUrl = new Uri(source).AbsoluteUri });
         }
 
         [Fact]
@@ -40,7 +43,7 @@ namespace Melvemex.Tests.Revit
             RevitModel.WriteFamily(Path.Combine(source, "False", "Insert.rfa"), "type Insert A");
             Document project = application.NewProjectDocument(string.Empty);
 
-            Family family = new InsertFamilyCreation(project, new InsertProperties { FamilyName = "Insert", BaseFamilyVersion = "3" }, new KBNAEJCFKOGNGOHIHKEODBBBLBAGGDPBIILK.EHJAONBLLHEGEOOCANBFCAOAOKOGCAPHNNBN(), false, new FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.EANICOJAIEGLKLPJHLGGNBCEEKPPDEEIPJOA(null, "app", "2020"), new HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK()).Load();
+            Family family = new InsertFamilyCreation(project, new InsertProperties { FamilyName = "Insert", BaseFamilyVersion = "3" }, new ProductLibrary(), false, new RevitModelInformation(null, "app", "2020"), new CreationSettings()).Load();
 
             Assert.Same(project, family.Document);
             Assert.Equal("Insert A", RevitModel.Symbol(family, "Insert A").Name);

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
-using JEFPJHGMDHAONNDIIDJCLBJCCOIHCIMJCNEB;
+using SymbolConfigurators;
 using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Models;
 using Melvemex.SwitchRangeConfigurator.Shared.Enums;
 using Xunit;
-using Cover = EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.BEBDFGFMHFEGJOEGEAOJMHEMMBDHPMPMHAOI;
-using Frame = EHHMAKBFAKIBOHACJEKNIMLPDMKAOGJPJHJF.PNLDDNOBBHPCNKHHHJJAHAFNGFJMKCHHHJKO;
-using Settings = HJOIGFKKIEOJBGAJPNEKHOKKAILDFNMCNFGE.APLABDKMHFPAAKNMMLPEABKDALOFGNPHENJK;
+using Cover = Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies.CoverSymbolProxy;
+using Frame = Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies.FrameSymbolProxy;
+using Settings = Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services.CreationSettings;
 
 namespace Melvemex.Tests.Revit
 {

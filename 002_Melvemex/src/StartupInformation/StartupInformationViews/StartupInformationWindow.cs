@@ -5,13 +5,13 @@ namespace StartupInformation.StartupInformationViews
     /// <summary>
     /// The web-browser window used as the startup information dialog.
     /// </summary>
-    public class StartupInformationWindow : HCCLAPKLDEIPOLGOAEIDMBNECPAFDCBGOAOH.BCEGIBOMLABFHKKCIPNFMCMFNAFFGJALMAID
+    public class StartupInformationWindow : WebBrowserWindow
     {
         public WebBrowser Browser
         {
             get
             {
-                return this.CJIGEPDNPHDGNIJMBHFFMBDEEHPMACNBIANB;
+                return this.webBrowser;
             }
         }
     }

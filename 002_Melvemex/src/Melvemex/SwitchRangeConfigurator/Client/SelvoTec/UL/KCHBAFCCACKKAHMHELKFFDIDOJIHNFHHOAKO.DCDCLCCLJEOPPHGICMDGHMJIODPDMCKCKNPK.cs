@@ -6,6 +6,8 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
     using System.Collections.Generic;
     using System.IO;
     using System.Reflection;
+    using Melvemex.AddIn;
+    using SwiRaC.Infrastructure;
 
     /// <summary>
     /// Revit add-in entry point; startup builds the app settings and registers them before any
@@ -21,7 +23,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
         /// </summary>
         public Autodesk.Revit.UI.Result OnShutdown(UIControlledApplication application)
         {
-            return Infrastructure.LMBNIDDEKNLNMICCHMLKEDGJAPKCCKLFJOHC.CDKPIJLILELNMMDHFOBDPBCBOMMJLJLLNMEA(application);
+            return Infrastructure.AddInServices.Shutdown(application);
         }
 
         /// <summary>
@@ -44,7 +46,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
 
             // Language codes map to display names, and each localization key maps to a numeric
             // text id.
-            BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP appSettings = new BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP
+            AppSettings appSettings = new AppSettings
             {
                 AppGenericName = appName,
                 AppGuid = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(728),
@@ -72,29 +74,29 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
             // entry.
             appSettings.AutoUpdateUrl = appSettings.IsPilot ? GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1366) : GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1228);
 
-            BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.IJKINGMAINMGKPIIDBOJOLJGNGHFOKHJDIKP localization = new BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.IJKINGMAINMGKPIIDBOJOLJGNGHFOKHJDIKP
+            BrandingLocalization localization = new BrandingLocalization
             {
                 LocalizationKey = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1516),
                 ApplicationName = appName,
-                Logo = HHEPDGIMNLCCACBPKBBJFBMJBBDHNIMLBEIM.KPLJMJHAOCACCDHKMGIFHLJFPNBJMKKPIEMN.GHCLOKJEEGFBAMPPMGBAEAPCCGEOMEHDDOBN(iconStream),
+                Logo = PresentationHelpers.ImageLoader.LoadImage(iconStream),
                 RibbonLogo = System.Drawing.Image.FromStream(ribbonLogoStream),
                 RibbonIcon = System.Drawing.Image.FromStream(ribbonIconStream),
                 RibbonAppName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1534),
-                ApplicationIcon = HHEPDGIMNLCCACBPKBBJFBMJBBDHNIMLBEIM.KPLJMJHAOCACCDHKMGIFHLJFPNBJMKKPIEMN.FAHCIMGPCMAGDDPKGPFHIPKCPIDOMPMHLDEB(appIconStream),
+                ApplicationIcon = PresentationHelpers.ImageLoader.LoadIcon(appIconStream),
             };
             // The branding entry must be added before the settings are registered, so that anyone
             // resolving them sees the logos and names.
             appSettings.BrandingLocalizations.Add(localization);
             // Log files go under the user's roaming application data, in a folder named after
             // AppGenericName, at Info level.
-            CNFCMFEDEKLKCACOPIGKBBPGMBHJEPDMNNEB.PBNAMHPNLGMLKOPBNGDLPCKHLPMMJMGKABNP.INODIOKOCILFIDJJNJGKHMHDFFKPJGDGGECP(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1552), appSettings.AppGenericName, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1574), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1584)), global::Melvemex.Logger.Level.Info);
+            Melvemex.Logger.LogFile.Configure(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1552), appSettings.AppGenericName, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1574), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1584)), global::Melvemex.Logger.Level.Info);
 
             // Commands resolve these settings later under the same key and type, so both must
             // match what CommandBase uses.
-            IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP), appSettings);
+            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(AppSettings), appSettings);
             // The return value of the infrastructure startup becomes the add-in's startup result
             // for Revit.
-            return Infrastructure.LMBNIDDEKNLNMICCHMLKEDGJAPKCCKLFJOHC.GDEOAECAGBKGKCCMJIOGLNMIPDPNLLBFKPOD(application);
+            return Infrastructure.AddInServices.Startup(application);
         }
 
         public QuavaRaExternalApplication()

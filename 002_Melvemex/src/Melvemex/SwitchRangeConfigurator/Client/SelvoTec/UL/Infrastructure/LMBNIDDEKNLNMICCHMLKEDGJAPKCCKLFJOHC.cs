@@ -3,17 +3,21 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
     using System;
     using System.Reflection;
     using Autodesk.Revit.UI;
+    using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services;
+    using Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.DataAccess;
+    using Melvemex.AddIn;
+    using SwiRaC.Infrastructure;
 
     /// <summary>
     /// Startup and shutdown of the add-in's services. Startup registers what CommandBase resolves
     /// beside the app settings, under the same key; shutdown takes those registrations back.
     /// </summary>
-    public static class LMBNIDDEKNLNMICCHMLKEDGJAPKCCKLFJOHC
+    public static class AddInServices
     {
         private static readonly Type[] RegisteredTypes =
         {
-            typeof(FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO),
-            typeof(OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH),
+            typeof(UserSettings),
+            typeof(DataAccessService),
             typeof(Melvemex.AutoUpdate.IUpdateChecker)
         };
 
@@ -21,11 +25,11 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
         /// Needs the app settings registered first; the update checker is built from their
         /// AutoUpdateUrl for this assembly, with Revit's main window as its owner.
         /// </summary>
-        public static Result GDEOAECAGBKGKCCMJIOGLNMIPDPNLLBFKPOD(UIControlledApplication application)
+        public static Result Startup(UIControlledApplication application)
         {
             string key = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642);
-            var registry = IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance;
-            var appSettings = registry.Resolve<BMBLKNFPNJEOFLKBGOCPFNJEOLEBLHAMFMKN.KEFCJNGOKCCKGFECEKGPFMJAIKPLJHPGBCMP>(key);
+            var registry = ServiceRegistry.Instance;
+            var appSettings = registry.Resolve<AppSettings>(key);
 
             var updateChecker = new Melvemex.AutoUpdate.UpdateChecker(
                 new Melvemex.AutoUpdate.HostApplication(application.MainWindowHandle),
@@ -33,18 +37,18 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
                 new Melvemex.AutoUpdate.UpdateConfiguration(),
                 0);
 
-            registry.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(key, RegisteredTypes[0], new FOBCPPKDNIIMCMFDBMGLBHENFBDPLHGGJPMJ.AOBIHEEBNHLJJMKKBKKPNNKEKBLIDDEHACKO());
-            registry.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(key, RegisteredTypes[1], new OPIPCEALLBAIEAJHKCGELMCBCAENBDJCACNK.OIGMPJKNMOEOJJDGLKOPMFHOEKFAJGLOCEBH());
-            registry.HCGJNHDFPLCEMMBCLBJKKCIGEAEJEODLKPNA(key, RegisteredTypes[2], updateChecker);
+            registry.Register(key, RegisteredTypes[0], new UserSettings());
+            registry.Register(key, RegisteredTypes[1], new DataAccessService());
+            registry.Register(key, RegisteredTypes[2], updateChecker);
             return Result.Succeeded;
         }
 
-        public static Result CDKPIJLILELNMMDHFOBDPBCBOMMJLJLLNMEA(UIControlledApplication application)
+        public static Result Shutdown(UIControlledApplication application)
         {
             string key = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642);
             foreach (Type serviceType in RegisteredTypes)
             {
-                IBKKGGBLGENDJOEBINJGAMNOJEKGGMEKHIEM.JCANBFLLNLENBIOMEBLDFKAFEODDFHKEEOKB.Instance.Unregister(key, serviceType);
+                ServiceRegistry.Instance.Unregister(key, serviceType);
             }
             return Result.Succeeded;
         }
