@@ -35,11 +35,11 @@ namespace Melvemex.AutoUpdate
 			syncRoot = new object();
 			if (updateSource == null)
 			{
-				throw new ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(36176));
+				throw new ArgumentNullException(StringTable.Get(36176));
 			}
 			if (updateConfiguration == null)
 			{
-				throw new ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261154));
+				throw new ArgumentNullException(StringTable.Get(261154));
 			}
 			UpdateEngine.Host = host;
 			source = updateSource;
@@ -115,7 +115,7 @@ namespace Melvemex.AutoUpdate
 		{
 			if (innerHandler == null)
 			{
-				throw new ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261204));
+				throw new ArgumentNullException(StringTable.Get(261204));
 			}
 			return new UpdateCheckerHandler(this, innerHandler);
 		}
@@ -164,7 +164,7 @@ namespace Melvemex.AutoUpdate
 				// returned.
 				case UpdateStatusInternal.CheckNotCompleted:
 					updateStatus = UpdateStatus.CheckInProgress;
-					configuration.ShowMessage(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.LanguageCurrent, 1096089601), HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.LanguageCurrent, 1096089602), MessageBoxButton.OK, MessageBoxImage.None);
+					configuration.ShowMessage(LocalizedText.Get(LocalizedText.LanguageCurrent, 1096089601), LocalizedText.Get(LocalizedText.LanguageCurrent, 1096089602), MessageBoxButton.OK, MessageBoxImage.None);
 					break;
 			}
 			return updateStatus;
@@ -293,12 +293,12 @@ namespace Melvemex.AutoUpdate
 			// fails fast if either is missing.
 			if (string.IsNullOrWhiteSpace(assemblyCompanyAttribute?.Company))
 			{
-				throw new MissingAssemblyAttributeException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261232));
+				throw new MissingAssemblyAttributeException(StringTable.Get(261232));
 			}
 			AssemblyTitleAttribute assemblyTitleAttribute = GetAssemblyAttribute<AssemblyTitleAttribute>(assembly);
 			if (string.IsNullOrWhiteSpace(assemblyTitleAttribute?.Title))
 			{
-				throw new MissingAssemblyAttributeException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261364));
+				throw new MissingAssemblyAttributeException(StringTable.Get(261364));
 			}
 		}
 

@@ -12,7 +12,7 @@ namespace CircuitBreakerSystem
     {
         public CircuitBreakerDTOConverter()
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            Melvemex.RuntimeInitializer.EnsureInitialized();
         }
 
         public override GenericDTO GetConvertedDTO(Element element)
@@ -21,7 +21,7 @@ namespace CircuitBreakerSystem
             // Only family instances whose type carries the expected app id are converted; other
             // elements and non-instances give null. The comparison is ordinal, so case must match.
             if (familyInstance != null
-                && string.Equals(familyInstance.Symbol.GetAppId(), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(204150), StringComparison.Ordinal))
+                && string.Equals(familyInstance.Symbol.GetAppId(), Melvemex.StringTable.Get(204150), StringComparison.Ordinal))
             {
                 // Casting -1 sets every bit of the mask, requesting all model part data; the
                 // circuit is named with name and number.

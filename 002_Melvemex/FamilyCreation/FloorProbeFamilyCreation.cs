@@ -16,7 +16,7 @@ namespace FamilyCreation
         public FloorProbeFamilyCreation(Document document, FloorProbeProperties properties, ProductLibrary library, IRevitModelInformation options, bool hosted, CreationSettings settings)
             : base(document, library, options, hosted, settings)
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            Melvemex.RuntimeInitializer.EnsureInitialized();
             floorProbeProperties = properties;
             // The base family version comes from the product data, so it has to be set during
             // construction.

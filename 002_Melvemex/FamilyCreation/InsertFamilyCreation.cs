@@ -17,9 +17,9 @@ namespace FamilyCreation
         public InsertFamilyCreation(Document document, InsertProperties properties, ProductLibrary library, bool hosted, IRevitModelInformation options, CreationSettings settings)
             : base(document, library, options, hosted, settings)
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            Melvemex.RuntimeInitializer.EnsureInitialized();
             // Insert data is required; null is rejected before BaseFamilyVersion reads it.
-            insertProperties = properties ?? throw new ArgumentNullException (GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247890));
+            insertProperties = properties ?? throw new ArgumentNullException (Melvemex.StringTable.Get (247890));
             BaseFamilyVersion = properties.BaseFamilyVersion;
         }
 

@@ -21,7 +21,7 @@ namespace FamilyLoading {
             return Download(familyName, id);
         }
         internal static string Download(string familyName, params object[] keys) {
-            var settings = SwiRaC.Infrastructure.ServiceRegistry.Instance.Resolve<Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services.UserSettings>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642));
+            var settings = SwiRaC.Infrastructure.ServiceRegistry.Instance.Resolve<Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.Services.UserSettings>(Melvemex.StringTable.Get(1642));
             string[] segments = keys.Select(key => Convert.ToString(key, CultureInfo.InvariantCulture)).Concat(new[] { familyName + ".rfa" }).ToArray();
             string localPath = Path.Combine(new[] { Path.GetTempPath(), "Families" }.Concat(segments).ToArray());
             Directory.CreateDirectory(Path.GetDirectoryName(localPath));

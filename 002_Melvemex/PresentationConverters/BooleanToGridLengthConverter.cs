@@ -29,7 +29,7 @@ namespace PresentationConverters
 
 		public BooleanToGridLengthConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

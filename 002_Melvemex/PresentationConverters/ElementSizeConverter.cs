@@ -29,7 +29,7 @@ namespace PresentationConverters
 
 		public ElementSizeConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

@@ -49,7 +49,7 @@ namespace PresentationConverters
 
 		public EnumToBooleanConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace PresentationConverters
 
 		public ImageToBitmapImageConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

@@ -18,13 +18,13 @@ namespace PresentationHelpers
 
 		public BindingProxy()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 		}
 
 		static BindingProxy()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
-			BindingProxy.DataProperty = DependencyProperty.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271088), typeof(object), typeof(BindingProxy), new UIPropertyMetadata(null));
+			Melvemex.RuntimeInitializer.EnsureInitialized();
+			BindingProxy.DataProperty = DependencyProperty.Register(Melvemex.StringTable.Get(271088), typeof(object), typeof(BindingProxy), new UIPropertyMetadata(null));
 		}
 
 		public object Data

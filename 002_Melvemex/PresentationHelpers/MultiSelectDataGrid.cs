@@ -12,7 +12,7 @@ namespace PresentationHelpers
 	{
 		public MultiSelectDataGrid()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 			this.SelectionChanged += this.OnSelectionChanged;
 		}
 
@@ -38,10 +38,10 @@ namespace PresentationHelpers
 
 		static MultiSelectDataGrid()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			Melvemex.RuntimeInitializer.EnsureInitialized();
 			// The default binding mode is one-way, so a binding needs OneWayToSource or TwoWay to
 			// reach the source. The value is null until the first selection change.
-			MultiSelectDataGrid.SelectedItemsProperty = DependencyProperty.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271100), typeof(IList), typeof(MultiSelectDataGrid), new PropertyMetadata(null));
+			MultiSelectDataGrid.SelectedItemsProperty = DependencyProperty.Register(Melvemex.StringTable.Get(271100), typeof(IList), typeof(MultiSelectDataGrid), new PropertyMetadata(null));
 		}
 
 		public static readonly DependencyProperty SelectedItemsProperty;

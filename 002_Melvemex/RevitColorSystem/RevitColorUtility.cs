@@ -240,7 +240,7 @@ namespace RevitColorSystem
         {
             // Every key and value in ColorMapping, and the name prefix, are resolved through this
             // call with an integer id.
-            return GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(id);
+            return Melvemex.StringTable.Get(id);
         }
 
         /// <summary>

@@ -17,9 +17,9 @@ namespace SymbolConfigurators
 
         public CoverSymbolConfigurator (Autodesk.Revit.DB.Family family, CoverProperties properties, CreationSettings settings) : base(family, settings)
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            Melvemex.RuntimeInitializer.EnsureInitialized();
             // A null properties argument is rejected at construction time.
-            coverProperties = properties ?? throw new ArgumentNullException (GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (248134));
+            coverProperties = properties ?? throw new ArgumentNullException (Melvemex.StringTable.Get (248134));
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace SymbolConfigurators
         public override void ConfigureSymbol (Autodesk.Revit.DB.FamilySymbol familySymbol)
         {
             var elementProxy = new CoverSymbolProxy (familySymbol);
-            string transactionName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247746);
+            string transactionName = Melvemex.StringTable.Get (247746);
 
             // This overload takes an extra option value (None here) and two trailing nulls. All
             // parameter writes still share one transaction on the symbol's document.

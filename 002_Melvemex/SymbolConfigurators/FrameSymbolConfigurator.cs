@@ -19,10 +19,10 @@ namespace SymbolConfigurators
         /// </summary>
         public FrameSymbolConfigurator (Autodesk.Revit.DB.Family family, FrameProperties properties, bool hosted, CreationSettings settings) : base(family, settings)
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            Melvemex.RuntimeInitializer.EnsureInitialized();
             if (properties == null)
             {
-                throw new ArgumentNullException (GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (244796));
+                throw new ArgumentNullException (Melvemex.StringTable.Get (244796));
             }
 
             frameProperties = properties;
@@ -38,7 +38,7 @@ namespace SymbolConfigurators
         public override void ConfigureSymbol (Autodesk.Revit.DB.FamilySymbol familySymbol)
         {
             var elementProxy = new FrameSymbolProxy (familySymbol);
-            string text = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE (247746);
+            string text = Melvemex.StringTable.Get (247746);
 
             TransactionWrapper.Wrap (familySymbol.Document, text, delegate
             {

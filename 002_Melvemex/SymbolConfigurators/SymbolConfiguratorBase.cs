@@ -32,7 +32,7 @@ namespace SymbolConfigurators
             FamilySymbol familySymbol = symbols.FirstOrDefault(symbol => symbol.Name == FamilySymbolName);
             if (familySymbol == null)
             {
-                TransactionWrapper.Wrap(document, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(247746), () =>
+                TransactionWrapper.Wrap(document, Melvemex.StringTable.Get(247746), () =>
                 {
                     familySymbol = (FamilySymbol)symbols.First().Duplicate(FamilySymbolName);
                 });

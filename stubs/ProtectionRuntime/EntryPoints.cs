@@ -1,46 +1,40 @@
-// Stands in for the obfuscator's entry points under their obfuscated names: the runtime initialiser (PIMIKF...),
-// the string store (GFJCEB...) and the language-aware text lookup (HIDBNB...). All hand on to Runtime and StringStore.
+// Stands in for the runtime initialiser, the string store and the language-aware text lookup as the Melvemex code
+// names them (RuntimeInitializer, StringTable, LocalizedText). All hand on to Runtime and StringStore.
 using System.Globalization;
 using ProtectionRuntime;
 
-namespace PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA
+namespace Melvemex
 {
-    public static class CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK
+    public static class RuntimeInitializer
     {
-        public static void ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC()
+        public static void EnsureInitialized()
         {
             Runtime.Shared.EnsureInitialized();
         }
     }
-}
 
-namespace GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO
-{
-    public static class IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP
+    public static class StringTable
     {
-        public static string IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(int id)
+        public static string Get(int id)
         {
             return StringStore.Shared.Get(id);
         }
     }
-}
 
-namespace HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO
-{
-    public static class ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG
+    public static class LocalizedText
     {
         public static CultureInfo LanguageCurrent
         {
             get { return CultureInfo.CurrentUICulture; }
         }
 
-        public static string FMAENODEEPBCFFEKLFOJIFKCNBKKNLMJMJNK(int id)
+        public static string Get(int id)
         {
             return StringStore.Shared.Get(id);
         }
 
         // The stand-in holds no texts per language, so the language does not change the result.
-        public static string FKDELHDIMPFMPBNACNCAHINLBMOLOGIOAGCK(CultureInfo language, int id)
+        public static string Get(CultureInfo language, int id)
         {
             return StringStore.Shared.Get(id);
         }

@@ -41,19 +41,19 @@ namespace Melvemex.AutoUpdate.Properties
 			}
 		}
 
-		internal static Bitmap clock_go => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261628), resourceCulture);
+		internal static Bitmap clock_go => (Bitmap)ResourceManager.GetObject(StringTable.Get(261628), resourceCulture);
 
-		internal static Bitmap clock_go_32 => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261648), resourceCulture);
+		internal static Bitmap clock_go_32 => (Bitmap)ResourceManager.GetObject(StringTable.Get(261648), resourceCulture);
 
-		internal static Bitmap clock_play => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261674), resourceCulture);
+		internal static Bitmap clock_play => (Bitmap)ResourceManager.GetObject(StringTable.Get(261674), resourceCulture);
 
-		internal static Bitmap download => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261698), resourceCulture);
+		internal static Bitmap download => (Bitmap)ResourceManager.GetObject(StringTable.Get(261698), resourceCulture);
 
-		internal static Bitmap download_32 => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261718), resourceCulture);
+		internal static Bitmap download_32 => (Bitmap)ResourceManager.GetObject(StringTable.Get(261718), resourceCulture);
 
-		internal static Bitmap hand_point => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(261744), resourceCulture);
+		internal static Bitmap hand_point => (Bitmap)ResourceManager.GetObject(StringTable.Get(261744), resourceCulture);
 
-		internal static Bitmap update => (Bitmap)ResourceManager.GetObject(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(30580), resourceCulture);
+		internal static Bitmap update => (Bitmap)ResourceManager.GetObject(StringTable.Get(30580), resourceCulture);
 
 		internal Resources()
 		{

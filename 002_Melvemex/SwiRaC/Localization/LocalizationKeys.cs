@@ -9,6 +9,6 @@ namespace SwiRaC.Localization
         /// <summary>
         /// All localization keys: those of the registered app settings.
         /// </summary>
-        public static ICollection<string> All => ServiceRegistry.Instance.Resolve<AppSettings>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642)).Localizations.Keys;
+        public static ICollection<string> All => ServiceRegistry.Instance.Resolve<AppSettings>(Melvemex.StringTable.Get(1642)).Localizations.Keys;
     }
 }

@@ -20,7 +20,7 @@ namespace Melvemex.Tests.Revit
 
         public FamilyLoaderTests()
         {
-            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(Settings), new Settings { WebApiBaseUrl = new Uri(source).AbsoluteUri });
+            ServiceRegistry.Instance.Register(StringTable.Get(1642), typeof(Settings), new Settings { WebApiBaseUrl = new Uri(source).AbsoluteUri });
         }
 
         [Fact]

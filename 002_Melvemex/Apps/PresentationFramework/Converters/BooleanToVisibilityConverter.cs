@@ -38,7 +38,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 
 		public BooleanToVisibilityConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 		}
 
 		private bool inverted;

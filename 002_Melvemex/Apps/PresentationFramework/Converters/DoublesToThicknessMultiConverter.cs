@@ -15,7 +15,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 		{
 			if (values.Length > 4)
 			{
-				throw new ArgumentException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271292));
+				throw new ArgumentException(StringTable.Get(271292));
 			}
 			double[] array = new double[4];
 			for (int i = 0; i < values.Length; i++)
@@ -33,7 +33,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 
 		public DoublesToThicknessMultiConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

@@ -26,7 +26,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 
 		public IntToVisibilityConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 		{
 			if (!(value is ValueType))
 			{
-				throw new ArgumentException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271356));
+				throw new ArgumentException(StringTable.Get(271356));
 			}
 			double num;
 			// The parameter is parsed with the binding culture, so its decimal separator must
@@ -24,7 +24,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 			{
 				return System.Convert.ToDouble(value, culture) * num;
 			}
-			throw new ArgumentException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271404));
+			throw new ArgumentException(StringTable.Get(271404));
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -34,7 +34,7 @@ namespace Melvemex.Apps.PresentationFramework.Converters
 
 		public MultiplicationConverter()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace Melvemex.Apps.PresentationFramework.MVVM
       {
         // The icon loads lazily on first read and raises no change event. If the URI cannot be
         // parsed, the getter returns null and tries again on the next read.
-        if (_applicationIcon == null && Uri.TryCreate(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270334), UriKind.RelativeOrAbsolute, out var result))
+        if (_applicationIcon == null && Uri.TryCreate(StringTable.Get(270334), UriKind.RelativeOrAbsolute, out var result))
         {
           _applicationIcon = new BitmapImage(result);
         }
@@ -30,7 +30,7 @@ namespace Melvemex.Apps.PresentationFramework.MVVM
         if (value != null)
         {
           _applicationIcon = value;
-          RaisePropertyChanged(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(5922));
+          RaisePropertyChanged(StringTable.Get(5922));
         }
       }
     }
@@ -44,7 +44,7 @@ namespace Melvemex.Apps.PresentationFramework.MVVM
       set
       {
         _closeSignal = value;
-        RaisePropertyChanged(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270502));
+        RaisePropertyChanged(StringTable.Get(270502));
       }
     }
 
@@ -64,7 +64,7 @@ namespace Melvemex.Apps.PresentationFramework.MVVM
         if (nullable.GetValueOrDefault() == flag.GetValueOrDefault() && nullable.HasValue == flag.HasValue)
           return;
         _dialogResult = value;
-        RaisePropertyChanged(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270528));
+        RaisePropertyChanged(StringTable.Get(270528));
       }
     }
 
@@ -82,7 +82,7 @@ namespace Melvemex.Apps.PresentationFramework.MVVM
       set
       {
         _windowTitle = value;
-        RaisePropertyChanged(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(5896));
+        RaisePropertyChanged(StringTable.Get(5896));
       }
     }
 
@@ -95,7 +95,7 @@ namespace Melvemex.Apps.PresentationFramework.MVVM
 
     protected BaseViewModel() : base()
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
     }
   }
 }
@@ -107,17 +107,17 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
   {
     public PresentationException(string message) : base(message)
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
     }
 
     public PresentationException(string message, Exception innerException) : base(message, innerException)
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
     }
 
     protected PresentationException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
     }
   }
 }
@@ -147,14 +147,14 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
 
     public ImageResourceHelper() : base()
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
     }
 
     static ImageResourceHelper()
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
       // The default is an empty string, so the callback runs only once a different key is set.
-      ResourceKeyProperty = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270752), typeof(object), typeof(ImageResourceHelper), new PropertyMetadata((object) string.Empty, new PropertyChangedCallback(OnResourceKeyChanged)));
+      ResourceKeyProperty = DependencyProperty.RegisterAttached(StringTable.Get(270752), typeof(object), typeof(ImageResourceHelper), new PropertyMetadata((object) string.Empty, new PropertyChangedCallback(OnResourceKeyChanged)));
     }
   }
 }
@@ -172,7 +172,7 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
     {
       if (element == null)
       {
-        throw new System.ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(197228));
+        throw new System.ArgumentNullException(StringTable.Get(197228));
       }
       return (bool) element.GetValue(CloseSignalProperty);
     }
@@ -186,7 +186,7 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
     {
       if (element == null)
       {
-        throw new System.ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(197228));
+        throw new System.ArgumentNullException(StringTable.Get(197228));
       }
       return (bool) element.GetValue(ActivateSignalProperty);
     }
@@ -201,7 +201,7 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
     {
       if (element == null)
       {
-        throw new System.ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(197228));
+        throw new System.ArgumentNullException(StringTable.Get(197228));
       }
       element.SetValue(CloseSignalProperty, value);
     }
@@ -215,7 +215,7 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
     {
       if (element == null)
       {
-        throw new System.ArgumentNullException(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(197228));
+        throw new System.ArgumentNullException(StringTable.Get(197228));
       }
       element.SetValue(ActivateSignalProperty, value);
     }
@@ -240,18 +240,18 @@ namespace Melvemex.Apps.PresentationFramework.Helpers
     
     public WindowBehavior() : base()
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
     }
 
     static WindowBehavior()
     {
-      PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+      RuntimeInitializer.EnsureInitialized();
       // No default value is given, so the default for bool? is null and the first non-null value
       // triggers the callback.
-      DialogResultProperty = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270528), typeof(bool?), typeof(WindowBehavior), new PropertyMetadata(new PropertyChangedCallback(OnDialogResultChanged)));
+      DialogResultProperty = DependencyProperty.RegisterAttached(StringTable.Get(270528), typeof(bool?), typeof(WindowBehavior), new PropertyMetadata(new PropertyChangedCallback(OnDialogResultChanged)));
       // A false default means only a later true closes the window or brings it to the front.
-      CloseSignalProperty = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270502), typeof(bool), typeof(WindowBehavior), new PropertyMetadata((object) false, new PropertyChangedCallback(OnCloseSignalChanged)));
-      ActivateSignalProperty = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270832), typeof(bool), typeof(WindowBehavior), new PropertyMetadata((object) false, new PropertyChangedCallback(OnActivateSignalChanged)));
+      CloseSignalProperty = DependencyProperty.RegisterAttached(StringTable.Get(270502), typeof(bool), typeof(WindowBehavior), new PropertyMetadata((object) false, new PropertyChangedCallback(OnCloseSignalChanged)));
+      ActivateSignalProperty = DependencyProperty.RegisterAttached(StringTable.Get(270832), typeof(bool), typeof(WindowBehavior), new PropertyMetadata((object) false, new PropertyChangedCallback(OnActivateSignalChanged)));
     }
   }
 }

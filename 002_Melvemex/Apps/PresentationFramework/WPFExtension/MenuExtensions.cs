@@ -22,14 +22,14 @@ namespace Melvemex.Apps.PresentationFramework.WPFExtension
 
 		public MenuExtensions()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 		}
 
 		static MenuExtensions()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 			// Plain PropertyMetadata: changes do not affect layout or rendering.
-			MenuExtensions.Count = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270954), typeof(int), typeof(MenuExtensions), new PropertyMetadata(0));
+			MenuExtensions.Count = DependencyProperty.RegisterAttached(StringTable.Get(270954), typeof(int), typeof(MenuExtensions), new PropertyMetadata(0));
 		}
 
 		public static readonly DependencyProperty Count;

@@ -41,21 +41,21 @@ namespace Melvemex.Apps.PresentationFramework.WPFExtension
 
 		public MenuItemExtensions()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 		}
 
 		static MenuItemExtensions()
 		{
-			PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+			RuntimeInitializer.EnsureInitialized();
 			// Uses the same name argument as MenuExtensions.Count. The owner types differ, so both
 			// registrations exist side by side and hold separate values.
-			MenuItemExtensions.Count = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(270954), typeof(int), typeof(MenuItemExtensions), new FrameworkPropertyMetadata(0));
+			MenuItemExtensions.Count = DependencyProperty.RegisterAttached(StringTable.Get(270954), typeof(int), typeof(MenuItemExtensions), new FrameworkPropertyMetadata(0));
 			// Items without a Position set all report 0, so unset items cannot be told apart by
 			// position.
-			MenuItemExtensions.Position = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271130), typeof(int), typeof(MenuItemExtensions), new FrameworkPropertyMetadata(0));
+			MenuItemExtensions.Position = DependencyProperty.RegisterAttached(StringTable.Get(271130), typeof(int), typeof(MenuItemExtensions), new FrameworkPropertyMetadata(0));
 			// Label defaults to an empty string, so GetLabel returns null only if null was set
 			// explicitly.
-			MenuItemExtensions.Label = DependencyProperty.RegisterAttached(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(271180), typeof(string), typeof(MenuItemExtensions), new FrameworkPropertyMetadata(""));
+			MenuItemExtensions.Label = DependencyProperty.RegisterAttached(StringTable.Get(271180), typeof(string), typeof(MenuItemExtensions), new FrameworkPropertyMetadata(""));
 		}
 
 		public static readonly DependencyProperty Count;

@@ -37,51 +37,51 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
             Assembly assembly = Assembly.GetExecutingAssembly();
             // GetManifestResourceStream returns null when no resource has that name, and the image
             // loaders below would then fail during startup.
-            Stream iconStream = assembly.GetManifestResourceStream(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(0));
-            Stream ribbonLogoStream = assembly.GetManifestResourceStream(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(156));
-            Stream ribbonIconStream = assembly.GetManifestResourceStream(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(322));
-            Stream appIconStream = assembly.GetManifestResourceStream(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(488));
+            Stream iconStream = assembly.GetManifestResourceStream(StringTable.Get(0));
+            Stream ribbonLogoStream = assembly.GetManifestResourceStream(StringTable.Get(156));
+            Stream ribbonIconStream = assembly.GetManifestResourceStream(StringTable.Get(322));
+            Stream appIconStream = assembly.GetManifestResourceStream(StringTable.Get(488));
 
-            string appName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(650);
+            string appName = StringTable.Get(650);
 
             // Language codes map to display names, and each localization key maps to a numeric
             // text id.
             AppSettings appSettings = new AppSettings
             {
                 AppGenericName = appName,
-                AppGuid = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(728),
-                ErrataGardenAppName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(804),
-                ClientId = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(894),
-                ClientSecret = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(966),
-                GoogleAnalyticsAppName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1042),
+                AppGuid = StringTable.Get(728),
+                ErrataGardenAppName = StringTable.Get(804),
+                ClientId = StringTable.Get(894),
+                ClientSecret = StringTable.Get(966),
+                GoogleAnalyticsAppName = StringTable.Get(1042),
                 Languages = new Dictionary<string, string>
                             {
-                                { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1074), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1088) },
-                                { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1106), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1120) },
-                                { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1138), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1152) },
-                                { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1172), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1186) }
+                                { StringTable.Get(1074), StringTable.Get(1088) },
+                                { StringTable.Get(1106), StringTable.Get(1120) },
+                                { StringTable.Get(1138), StringTable.Get(1152) },
+                                { StringTable.Get(1172), StringTable.Get(1186) }
                             },
                 Localizations = new Dictionary<string, int>
                                 {
-                                    { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1204), 1397882974 },
-                                    { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1212), 1397882961 },
-                                    { GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1220), 1397883048 }
+                                    { StringTable.Get(1204), 1397882974 },
+                                    { StringTable.Get(1212), 1397882961 },
+                                    { StringTable.Get(1220), 1397883048 }
                                 },
                 IsPilot = false
             };
 
             // With IsPilot fixed to false, the update address always comes from the non-pilot
             // entry.
-            appSettings.AutoUpdateUrl = appSettings.IsPilot ? GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1366) : GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1228);
+            appSettings.AutoUpdateUrl = appSettings.IsPilot ? StringTable.Get(1366) : StringTable.Get(1228);
 
             BrandingLocalization localization = new BrandingLocalization
             {
-                LocalizationKey = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1516),
+                LocalizationKey = StringTable.Get(1516),
                 ApplicationName = appName,
                 Logo = PresentationHelpers.ImageLoader.LoadImage(iconStream),
                 RibbonLogo = System.Drawing.Image.FromStream(ribbonLogoStream),
                 RibbonIcon = System.Drawing.Image.FromStream(ribbonIconStream),
-                RibbonAppName = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1534),
+                RibbonAppName = StringTable.Get(1534),
                 ApplicationIcon = PresentationHelpers.ImageLoader.LoadIcon(appIconStream),
             };
             // The branding entry must be added before the settings are registered, so that anyone
@@ -89,11 +89,11 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
             appSettings.BrandingLocalizations.Add(localization);
             // Log files go under the user's roaming application data, in a folder named after
             // AppGenericName, at Info level.
-            Melvemex.Logger.LogFile.Configure(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1552), appSettings.AppGenericName, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1574), GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1584)), global::Melvemex.Logger.Level.Info);
+            Melvemex.Logger.LogFile.Configure(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), StringTable.Get(1552), appSettings.AppGenericName, StringTable.Get(1574), StringTable.Get(1584)), global::Melvemex.Logger.Level.Info);
 
             // Commands resolve these settings later under the same key and type, so both must
             // match what CommandBase uses.
-            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(AppSettings), appSettings);
+            ServiceRegistry.Instance.Register(StringTable.Get(1642), typeof(AppSettings), appSettings);
             // The return value of the infrastructure startup becomes the add-in's startup result
             // for Revit.
             return Infrastructure.AddInServices.Startup(application);
@@ -101,7 +101,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL
 
         public QuavaRaExternalApplication()
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            RuntimeInitializer.EnsureInitialized();
         }
     }
 }

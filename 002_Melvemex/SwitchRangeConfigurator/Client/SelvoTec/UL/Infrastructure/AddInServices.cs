@@ -27,7 +27,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
         /// </summary>
         public static Result Startup(UIControlledApplication application)
         {
-            string key = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642);
+            string key = StringTable.Get(1642);
             var registry = ServiceRegistry.Instance;
             var appSettings = registry.Resolve<AppSettings>(key);
 
@@ -45,7 +45,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
 
         public static Result Shutdown(UIControlledApplication application)
         {
-            string key = GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642);
+            string key = StringTable.Get(1642);
             foreach (Type serviceType in RegisteredTypes)
             {
                 ServiceRegistry.Instance.Unregister(key, serviceType);

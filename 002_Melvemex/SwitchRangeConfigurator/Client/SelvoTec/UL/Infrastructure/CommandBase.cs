@@ -16,8 +16,8 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
         /// </summary>
         protected void InitializeServices(Autodesk.Revit.UI.UIApplication application)
         {
-            var settings = ServiceRegistry.Instance.Resolve<UserSettings>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642));
-            var appSettings = ServiceRegistry.Instance.Resolve<AppSettings>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642));
+            var settings = ServiceRegistry.Instance.Resolve<UserSettings>(StringTable.Get(1642));
+            var appSettings = ServiceRegistry.Instance.Resolve<AppSettings>(StringTable.Get(1642));
 
             var revitVersion = application.Application.VersionNumber;
 
@@ -26,21 +26,21 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Infrastructure
             Melvemex.Net.WebProxySettings.SetCredentials(settings.ProxyUserName, settings.ProxyPassword);
             // The data accessor is tied to the running Revit version, the chosen language and
             // localization, and the cache flag from the settings.
-            IApplicationDataAccessor applicationDataAccessor = new ApplicationDataAccessor(settings.WebApiBaseUrl, appSettings.AppGuid, GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), settings.Language, settings.Localization, settings.UseWebApiCache, revitVersion, ServiceRegistry.Instance.Resolve<DataAccessService>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642)), ServiceRegistry.Instance.Resolve<Melvemex.AutoUpdate.IUpdateChecker>(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642)));
+            IApplicationDataAccessor applicationDataAccessor = new ApplicationDataAccessor(settings.WebApiBaseUrl, appSettings.AppGuid, StringTable.Get(1642), settings.Language, settings.Localization, settings.UseWebApiCache, revitVersion, ServiceRegistry.Instance.Resolve<DataAccessService>(StringTable.Get(1642)), ServiceRegistry.Instance.Resolve<Melvemex.AutoUpdate.IUpdateChecker>(StringTable.Get(1642)));
 
-            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(IApplicationDataAccessor), applicationDataAccessor);
+            ServiceRegistry.Instance.Register(StringTable.Get(1642), typeof(IApplicationDataAccessor), applicationDataAccessor);
 
             // This service depends on the accessor created above, so it has to be built after it.
             var system = new RevitModelInformation(applicationDataAccessor, appSettings.AppGenericName, revitVersion);
 
-            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(IRevitModelInformation), system);
+            ServiceRegistry.Instance.Register(StringTable.Get(1642), typeof(IRevitModelInformation), system);
 
-            ServiceRegistry.Instance.Register(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1642), typeof(ICommandService), new CommandService());
+            ServiceRegistry.Instance.Register(StringTable.Get(1642), typeof(ICommandService), new CommandService());
         }
 
         protected CommandBase()
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            RuntimeInitializer.EnsureInitialized();
         }
     }
 }

@@ -18,12 +18,12 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.ValidationRules
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
-            return new ValidationResult(IsInRange(value), HIDBNBGHBMCFJAFDONAKNDJCEKFEBKNEEIMO.ABMCJMMPKNPIBGONFCKJJELBDJLFCFFOLKAG.FMAENODEEPBCFFEKLFOJIFKCNBKKNLMJMJNK(1397882907));
+            return new ValidationResult(IsInRange(value), LocalizedText.Get(1397882907));
         }
 
         public RangeValidationRule()
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            RuntimeInitializer.EnsureInitialized();
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Views
 
         public PasswordWindow()
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            RuntimeInitializer.EnsureInitialized();
             InitializeComponent();
         }
 
@@ -26,7 +26,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Views
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(1960), System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri(StringTable.Get(1960), System.UriKind.Relative);
 
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }

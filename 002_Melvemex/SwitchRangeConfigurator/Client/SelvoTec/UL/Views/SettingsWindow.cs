@@ -17,7 +17,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Views
 
         public SettingsWindow()
         {
-            PIMIKFBEJHBHCHOJNBEGFFAANKBKAJOFNIHA.CHEEFPNGJOAELDPJAOFCKPKMMOIOCCGIAGJK.ILIBGCDCJGAFCPFEKJDDEDHCOGGGPMGDKPKC();
+            RuntimeInitializer.EnsureInitialized();
             InitializeComponent();
         }
 
@@ -31,7 +31,7 @@ namespace Melvemex.SwitchRangeConfigurator.Client.SelvoTec.UL.Views
                 return;
             }
             _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri(GFJCEBPDODOEGMAMADBHFPKAONKAAJDPIIJO.IINOELJGMKNPEJLHLPENHEGKMDOIAODCCMMP.IJNPANGFJAOJIECLPMEAGPENGNDJLOINLIDE(2092), System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri(StringTable.Get(2092), System.UriKind.Relative);
 
             System.Windows.Application.LoadComponent(this, resourceLocater);
         }
