@@ -123,7 +123,7 @@ namespace Melvemex.AutoUpdate
 		public UpdateStatus CheckForUpdate()
 		{
 			UpdateStatus updateStatus = UpdateStatus.Handled;
-			bool flag = false;
+			bool startCheck = false;
 			lock (syncRoot)
 			{
 				if (UpdateEngine.SkipThisVersion)
@@ -141,11 +141,11 @@ namespace Melvemex.AutoUpdate
 				}
 				else if (status == UpdateStatusInternal.NotChecked)
 				{
-					flag = true;
+					startCheck = true;
 				}
 			}
 			// The check is started outside the lock because that method takes the lock itself.
-			if (flag)
+			if (startCheck)
 			{
 				StartCheck();
 			}

@@ -29,10 +29,10 @@ namespace FamilyCreation
         {
             // The family file path is resolved by family name alone; the hosted flag does not
             // affect which file is chosen for floor probes.
-            string text = DownloadManager.Download(FamilyName);
+            string filePath = DownloadManager.Download(FamilyName);
             // The file is opened as a separate document, and the family is then loaded from it
             // into the target project document.
-            Document document = Document.Application.OpenDocumentFile(text);
+            Document document = Document.Application.OpenDocumentFile(filePath);
             try
             {
                 return document.LoadFamily(Document, LoadOptionsProvider.Create());

@@ -29,8 +29,8 @@ namespace FamilyCreation
         {
             // The file path depends on both Hosted and FamilyName, so hosted and unhosted inserts
             // can resolve to different family files.
-            string text = DownloadManager.Download (Hosted, FamilyName);
-            Document document = Document.Application.OpenDocumentFile(text);
+            string filePath = DownloadManager.Download (Hosted, FamilyName);
+            Document document = Document.Application.OpenDocumentFile(filePath);
             try
             {
                 return document.LoadFamily(Document, LoadOptionsProvider.Create());

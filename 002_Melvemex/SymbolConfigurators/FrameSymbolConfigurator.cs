@@ -38,9 +38,9 @@ namespace SymbolConfigurators
         public override void ConfigureSymbol (Autodesk.Revit.DB.FamilySymbol familySymbol)
         {
             var elementProxy = new FrameSymbolProxy (familySymbol);
-            string text = Melvemex.StringTable.Get (247746);
+            string transactionName = Melvemex.StringTable.Get (247746);
 
-            TransactionWrapper.Wrap (familySymbol.Document, text, delegate
+            TransactionWrapper.Wrap (familySymbol.Document, transactionName, delegate
             {
                 // Orientation is written before the product data. The rotation argument of 0.0
                 // only matters for hosted frames; for unhosted ones ApplyOrientation ignores it.
