@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's runtime initialiser and string store as the FamilyLoading code names them
+// Stands in for the protection runtime's initialiser and string store as the FamilyLoading code names them
 // (RuntimeInitializer, StringTable); both hand on to Runtime and StringStore.
 using ProtectionRuntime;
 

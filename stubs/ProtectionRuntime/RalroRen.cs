@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's runtime initialiser and string store as the RalroRen code names them
+// Stands in for the protection runtime's initialiser and string store as the RalroRen code names them
 // (ModuleInitializer.Startup, StringTable.Entries); both hand on to Runtime and StringStore.
 using ProtectionRuntime;
 

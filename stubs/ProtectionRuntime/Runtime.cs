@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's runtime initialiser that protected code calls before it runs.
+// Stands in for the protection runtime's initialiser that protected code calls before it runs.
 // The stand-in has nothing to prepare, so every call may come any number of times and does nothing.
 namespace ProtectionRuntime
 {

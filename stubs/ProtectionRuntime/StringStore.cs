@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's string store: the hidden strings that the protected code fetches by number.
+// Stands in for the protection runtime's string store: the hidden strings that the protected code fetches by number.
 // The stand-in keeps no strings and decodes nothing; every lookup gives back the id's decimal text.
 using System.Globalization;
 

@@ -1,4 +1,4 @@
-// Stands in for the obfuscator's runtime initialisers and string store as the SwiRaC code names them
+// Stands in for the protection runtime's initialisers and string store as the SwiRaC code names them
 // (PluginContext, AddinRuntime, RuntimeSetup, RuntimeSupport, StringTable); all hand on to Runtime and StringStore.
 using ProtectionRuntime;
 
