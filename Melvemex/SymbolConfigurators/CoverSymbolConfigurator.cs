@@ -42,33 +42,33 @@ namespace SymbolConfigurators
                 TransactionOptions.None,
                 delegate
                 {
-                    elementProxy.DCAMLGPNEIEMCODAILEHKLBKOMMFCNFOIEAL (CoverProperties.Manufacturer);
-                    elementProxy.NALFFKEAIMPNBLBLHIPKKPBBEOKJNODDHENF (CoverProperties.Series);
-                    elementProxy.FFICLDJDCKFJKOFKMAJPCBADBBALEGAIDHLE (CoverProperties.CoverType);
+                    elementProxy.SetManufacturer (CoverProperties.Manufacturer);
+                    elementProxy.SetSeries (CoverProperties.Series);
+                    elementProxy.SetCoverType (CoverProperties.CoverType);
                     // ArticleType and ArticleDescription are each written to two parameters, the
                     // same way the frame configurator does it.
-                    elementProxy.OMEPLCJLOBBKIMOHFHMGPFJNAHJBCJFHMKKL (CoverProperties.ArticleType);
-                    elementProxy.IIODGPCDDKAKAPGJOKHFFGEAMBMKHPPAIHMI (CoverProperties.ArticleType);
-                    elementProxy.BEIKNFPHHEADEJCLFKBFIPEJCBOBBKGGKOLE (CoverProperties.ArticleDescription);
-                    elementProxy.BOPIDMIBDNIFHAAAPKKNHHFKICNDOLPLEHEA (CoverProperties.ArticleDescription);
-                    elementProxy.IEAKLLBEFOCDBDDLMHOFNPEIEEHGGAGHGNIH (CoverProperties.GTIN);
-                    elementProxy.EENJNFDBEPPFPMAIJDCDHFFCINJANGFDACMN (CoverProperties.GLN);
-                    elementProxy.LPEBOCPLNENMPPAHBNGDIOOJJENBNMGNJLOG (CoverProperties.ManufacturerArticleNumber);
-                    elementProxy.MHHIENHCFBMEJMOIHIGAOADKAALKMPJDFGIF (CoverProperties.ETIM);
+                    elementProxy.SetArticleType (CoverProperties.ArticleType);
+                    elementProxy.SetArticleTypeCopy (CoverProperties.ArticleType);
+                    elementProxy.SetArticleDescription (CoverProperties.ArticleDescription);
+                    elementProxy.SetArticleDescriptionCopy (CoverProperties.ArticleDescription);
+                    elementProxy.SetGtin (CoverProperties.GTIN);
+                    elementProxy.SetGln (CoverProperties.GLN);
+                    elementProxy.SetManufacturerArticleNumber (CoverProperties.ManufacturerArticleNumber);
+                    elementProxy.SetEtim (CoverProperties.ETIM);
                     // The material is looked up through the family's document before it is
                     // assigned to the symbol.
                     Autodesk.Revit.DB.Material material = new MaterialLibrary (Family.Document).GetOrCreate (CoverProperties.Material);
-                    elementProxy.KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE (material);
-                    elementProxy.EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL (CoverProperties.ManufacturerURL);
-                    elementProxy.PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD (CoverProperties.ManufacturerType);
+                    elementProxy.SetMaterial (material);
+                    elementProxy.SetManufacturerUrl (CoverProperties.ManufacturerURL);
+                    elementProxy.SetManufacturerType (CoverProperties.ManufacturerType);
                     // FunctionId and NumberOfRepresentation apply only to covers; frames have no
                     // equivalent.
-                    elementProxy.EEJOFAILJACKBPJGDMHLJDHPGCEJEGHBJACL (CoverProperties.FunctionId);
-                    elementProxy.KGOMBMMACFIIKMHKFCDCLOAOPPMLGICJMMOJ (CoverProperties.Width);
-                    elementProxy.OEOJNKKHKFGDLECDGPFOBNODIPDMIOAGLKDH (CoverProperties.Height);
-                    elementProxy.BOIEKKJNHPLELPIILHJFFENECDHBGEGCAHMB (CoverProperties.Depth);
-                    elementProxy.IPBJHJFKMEAMOEKLKINHIDNPNIFCENKINDMD (CoverProperties.RoundingRadius);
-                    elementProxy.EEPGJLBKDIELAPBPDJBPHOAFDMFOPEDDCGIP (CoverProperties.NumberOfRepresentation);
+                    elementProxy.SetFunctionId (CoverProperties.FunctionId);
+                    elementProxy.SetWidth (CoverProperties.Width);
+                    elementProxy.SetHeight (CoverProperties.Height);
+                    elementProxy.SetDepth (CoverProperties.Depth);
+                    elementProxy.SetRoundingRadius (CoverProperties.RoundingRadius);
+                    elementProxy.SetNumberOfRepresentation (CoverProperties.NumberOfRepresentation);
                 },
                 null,
                 null);

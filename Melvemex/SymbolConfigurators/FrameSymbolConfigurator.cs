@@ -45,34 +45,34 @@ namespace SymbolConfigurators
                 // Orientation is written before the product data. The rotation argument of 0.0
                 // only matters for hosted frames; for unhosted ones ApplyOrientation ignores it.
                 ApplyOrientation(elementProxy, isHosted, frameProperties, 0.0);
-                elementProxy.DCAMLGPNEIEMCODAILEHKLBKOMMFCNFOIEAL (frameProperties.Manufacturer);
-                elementProxy.NALFFKEAIMPNBLBLHIPKKPBBEOKJNODDHENF (frameProperties.Series);
-                elementProxy.OMHIGBBCGKOJOKMOPEBOKHOJGHAIPALCONIL (frameProperties.FrameType);
+                elementProxy.SetManufacturer (frameProperties.Manufacturer);
+                elementProxy.SetSeries (frameProperties.Series);
+                elementProxy.SetFrameType (frameProperties.FrameType);
                 // ArticleType goes into two separate parameters, and ArticleDescription below does
                 // the same; both setters must keep getting the same value.
-                elementProxy.OMEPLCJLOBBKIMOHFHMGPFJNAHJBCJFHMKKL (frameProperties.ArticleType);
-                elementProxy.IIODGPCDDKAKAPGJOKHFFGEAMBMKHPPAIHMI (frameProperties.ArticleType);
-                elementProxy.BEIKNFPHHEADEJCLFKBFIPEJCBOBBKGGKOLE (frameProperties.ArticleDescription);
-                elementProxy.BOPIDMIBDNIFHAAAPKKNHHFKICNDOLPLEHEA (frameProperties.ArticleDescription);
-                elementProxy.IEAKLLBEFOCDBDDLMHOFNPEIEEHGGAGHGNIH (frameProperties.GTIN);
-                elementProxy.EENJNFDBEPPFPMAIJDCDHFFCINJANGFDACMN (frameProperties.GLN);
-                elementProxy.MHHIENHCFBMEJMOIHIGAOADKAALKMPJDFGIF (frameProperties.ETIM);
-                elementProxy.LPEBOCPLNENMPPAHBNGDIOOJJENBNMGNJLOG (frameProperties.ManufacturerArticleNumber);
-                elementProxy.PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD (frameProperties.ManufacturerType);
+                elementProxy.SetArticleType (frameProperties.ArticleType);
+                elementProxy.SetArticleTypeCopy (frameProperties.ArticleType);
+                elementProxy.SetArticleDescription (frameProperties.ArticleDescription);
+                elementProxy.SetArticleDescriptionCopy (frameProperties.ArticleDescription);
+                elementProxy.SetGtin (frameProperties.GTIN);
+                elementProxy.SetGln (frameProperties.GLN);
+                elementProxy.SetEtim (frameProperties.ETIM);
+                elementProxy.SetManufacturerArticleNumber (frameProperties.ManufacturerArticleNumber);
+                elementProxy.SetManufacturerType (frameProperties.ManufacturerType);
                 // The material is resolved against the family's document, not the symbol's, and
                 // the resolved Material object is what gets assigned.
                 Autodesk.Revit.DB.Material material = new MaterialLibrary (Family.Document).GetOrCreate (frameProperties.Material);
-                elementProxy.KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE (material);
-                elementProxy.EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL (frameProperties.ManufacturerURL);
-                elementProxy.APKBAKEGBIEPIDNGHBINPFDGMPEKKHFOBNOO (frameProperties.NumberOfGangs);
-                elementProxy.KGOMBMMACFIIKMHKFCDCLOAOPPMLGICJMMOJ (frameProperties.Width);
-                elementProxy.OEOJNKKHKFGDLECDGPFOBNODIPDMIOAGLKDH (frameProperties.Height);
-                elementProxy.BOIEKKJNHPLELPIILHJFFENECDHBGEGCAHMB (frameProperties.Depth);
-                elementProxy.IPBJHJFKMEAMOEKLKINHIDNPNIFCENKINDMD (frameProperties.RoundingRadius);
-                elementProxy.KNBCALKMNEOHLIILOJCLHKCEHDCELJFIHHLN (frameProperties.GangWidth);
-                elementProxy.OAOEIMAIIJCGEMBANMJMOCLLNBLILHGAHBOD (frameProperties.GangHeight);
-                elementProxy.MKBNCGDBEPILJLBEHILENKKABDGMIMBCLNKL (frameProperties.RoundingGang);
-                elementProxy.FPLKEDIAIILNMHGOAKDNEEMKKJPHBOBBHAMN (frameProperties.Thickness);
+                elementProxy.SetMaterial (material);
+                elementProxy.SetManufacturerUrl (frameProperties.ManufacturerURL);
+                elementProxy.SetNumberOfGangs (frameProperties.NumberOfGangs);
+                elementProxy.SetWidth (frameProperties.Width);
+                elementProxy.SetHeight (frameProperties.Height);
+                elementProxy.SetDepth (frameProperties.Depth);
+                elementProxy.SetRoundingRadius (frameProperties.RoundingRadius);
+                elementProxy.SetGangWidth (frameProperties.GangWidth);
+                elementProxy.SetGangHeight (frameProperties.GangHeight);
+                elementProxy.SetRoundingGang (frameProperties.RoundingGang);
+                elementProxy.SetThickness (frameProperties.Thickness);
             });
         }
 
@@ -87,19 +87,19 @@ namespace SymbolConfigurators
             // rotation, e.g. rotation 0.0 gives 0.0.
             if (hosted)
             {
-                elementProxy.GMLIBPHAHJOKNLFEPFMFFOPCIIDKCKHLONLN (0.0);
-                elementProxy.LOHJFHLADANNKMCJCDJJNAADCDFFKKIGJPLN (0.0);
+                elementProxy.SetFirstAngle (0.0);
+                elementProxy.SetSecondAngle (0.0);
                 double orientationRotation = (properties.Orientation == ElementOrientations.Vertical) ? 1.5707963267948966 : rotation;
-                elementProxy.JILJPNFAIEJJKGMPHPBKKHFEOBGFMOGFKOEN (orientationRotation);
+                elementProxy.SetThirdAngle (orientationRotation);
             }
             else
             {
                 // Unhosted: the first angle is always a quarter turn, and a non-vertical frame
                 // gets 0.0 no matter what rotation was passed.
-                elementProxy.GMLIBPHAHJOKNLFEPFMFFOPCIIDKCKHLONLN (1.5707963267948966);
-                elementProxy.LOHJFHLADANNKMCJCDJJNAADCDFFKKIGJPLN (0.0);
+                elementProxy.SetFirstAngle (1.5707963267948966);
+                elementProxy.SetSecondAngle (0.0);
                 double orientationRotation = (properties.Orientation == ElementOrientations.Vertical) ? 1.5707963267948966 : 0.0;
-                elementProxy.JILJPNFAIEJJKGMPHPBKKHFEOBGFMOGFKOEN (orientationRotation);
+                elementProxy.SetThirdAngle (orientationRotation);
             }
         }
     }

@@ -31,10 +31,10 @@ namespace Melvemex.Tests.Revit
             return application.OpenDocumentFile(path).LoadFamily(application.NewProjectDocument(string.Empty), FamilyLoading.LoadOptionsFactory.Create());
         }
 
-        /// <summary>The names of the proxy's setters, which are the names of the parameters they write.</summary>
-        public static string[] SetterNames(Type proxyType)
+        /// <summary>The names of the parameters the proxy's setters write: each setter's name without its "Set".</summary>
+        public static string[] ParameterNames(Type proxyType)
         {
-            return proxyType.GetMethods().Where(method => method.DeclaringType != typeof(object)).Select(method => method.Name).ToArray();
+            return proxyType.GetMethods().Where(method => method.DeclaringType != typeof(object)).Select(method => method.Name.Substring("Set".Length)).ToArray();
         }
 
         public static FamilySymbol Symbol(Family family, string name)

@@ -11,10 +11,10 @@ namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
         {
         }
 
-        public void FFICLDJDCKFJKOFKMAJPCBADBBALEGAIDHLE(string coverType) => Set(nameof(FFICLDJDCKFJKOFKMAJPCBADBBALEGAIDHLE), coverType);
+        public void SetCoverType(string coverType) => Set("CoverType", coverType);
 
-        public void EEJOFAILJACKBPJGDMHLJDHPGCEJEGHBJACL(string functionId) => Set(nameof(EEJOFAILJACKBPJGDMHLJDHPGCEJEGHBJACL), functionId);
+        public void SetFunctionId(string functionId) => Set("FunctionId", functionId);
 
-        public void EEPGJLBKDIELAPBPDJBPHOAFDMFOPEDDCGIP(int numberOfRepresentation) => Set(nameof(EEPGJLBKDIELAPBPDJBPHOAFDMFOPEDDCGIP), numberOfRepresentation);
+        public void SetNumberOfRepresentation(int numberOfRepresentation) => Set("NumberOfRepresentation", numberOfRepresentation);
     }
 }

@@ -4,8 +4,8 @@ namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
 {
     /// <summary>
     /// Writes product values to a family symbol, each setter to one parameter of the symbol: the
-    /// one named after the setter (the code holds no other parameter names). Setting needs an
-    /// open transaction, and the symbol must have the parameter.
+    /// one named after the value it sets. Setting needs an open transaction, and the symbol must
+    /// have the parameter.
     /// </summary>
     public abstract class FamilySymbolProxy
     {
@@ -16,39 +16,39 @@ namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
             this.familySymbol = familySymbol;
         }
 
-        public void DCAMLGPNEIEMCODAILEHKLBKOMMFCNFOIEAL(string manufacturer) => Set(nameof(DCAMLGPNEIEMCODAILEHKLBKOMMFCNFOIEAL), manufacturer);
+        public void SetManufacturer(string manufacturer) => Set("Manufacturer", manufacturer);
 
-        public void NALFFKEAIMPNBLBLHIPKKPBBEOKJNODDHENF(string series) => Set(nameof(NALFFKEAIMPNBLBLHIPKKPBBEOKJNODDHENF), series);
+        public void SetSeries(string series) => Set("Series", series);
 
-        public void OMEPLCJLOBBKIMOHFHMGPFJNAHJBCJFHMKKL(string articleType) => Set(nameof(OMEPLCJLOBBKIMOHFHMGPFJNAHJBCJFHMKKL), articleType);
+        public void SetArticleType(string articleType) => Set("ArticleType", articleType);
 
-        public void IIODGPCDDKAKAPGJOKHFFGEAMBMKHPPAIHMI(string articleType) => Set(nameof(IIODGPCDDKAKAPGJOKHFFGEAMBMKHPPAIHMI), articleType);
+        public void SetArticleTypeCopy(string articleType) => Set("ArticleTypeCopy", articleType);
 
-        public void BEIKNFPHHEADEJCLFKBFIPEJCBOBBKGGKOLE(string articleDescription) => Set(nameof(BEIKNFPHHEADEJCLFKBFIPEJCBOBBKGGKOLE), articleDescription);
+        public void SetArticleDescription(string articleDescription) => Set("ArticleDescription", articleDescription);
 
-        public void BOPIDMIBDNIFHAAAPKKNHHFKICNDOLPLEHEA(string articleDescription) => Set(nameof(BOPIDMIBDNIFHAAAPKKNHHFKICNDOLPLEHEA), articleDescription);
+        public void SetArticleDescriptionCopy(string articleDescription) => Set("ArticleDescriptionCopy", articleDescription);
 
-        public void IEAKLLBEFOCDBDDLMHOFNPEIEEHGGAGHGNIH(string gtin) => Set(nameof(IEAKLLBEFOCDBDDLMHOFNPEIEEHGGAGHGNIH), gtin);
+        public void SetGtin(string gtin) => Set("Gtin", gtin);
 
-        public void EENJNFDBEPPFPMAIJDCDHFFCINJANGFDACMN(string gln) => Set(nameof(EENJNFDBEPPFPMAIJDCDHFFCINJANGFDACMN), gln);
+        public void SetGln(string gln) => Set("Gln", gln);
 
-        public void LPEBOCPLNENMPPAHBNGDIOOJJENBNMGNJLOG(string manufacturerArticleNumber) => Set(nameof(LPEBOCPLNENMPPAHBNGDIOOJJENBNMGNJLOG), manufacturerArticleNumber);
+        public void SetManufacturerArticleNumber(string manufacturerArticleNumber) => Set("ManufacturerArticleNumber", manufacturerArticleNumber);
 
-        public void MHHIENHCFBMEJMOIHIGAOADKAALKMPJDFGIF(string etim) => Set(nameof(MHHIENHCFBMEJMOIHIGAOADKAALKMPJDFGIF), etim);
+        public void SetEtim(string etim) => Set("Etim", etim);
 
-        public void KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE(Material material) => Set(nameof(KECEHKFLHNBHCDDHJOCPMGNJMCKDPGIMFEPE), material.Id);
+        public void SetMaterial(Material material) => Set("Material", material.Id);
 
-        public void EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL(string manufacturerUrl) => Set(nameof(EEAPFBGIBHKNJCLOPAMMDODKKAGLPBBPBDIL), manufacturerUrl);
+        public void SetManufacturerUrl(string manufacturerUrl) => Set("ManufacturerUrl", manufacturerUrl);
 
-        public void PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD(string manufacturerType) => Set(nameof(PEJHPIKMHJOILCBJJFIPIACDGDOOLJBIENMD), manufacturerType);
+        public void SetManufacturerType(string manufacturerType) => Set("ManufacturerType", manufacturerType);
 
-        public void KGOMBMMACFIIKMHKFCDCLOAOPPMLGICJMMOJ(double width) => Set(nameof(KGOMBMMACFIIKMHKFCDCLOAOPPMLGICJMMOJ), width);
+        public void SetWidth(double width) => Set("Width", width);
 
-        public void OEOJNKKHKFGDLECDGPFOBNODIPDMIOAGLKDH(double height) => Set(nameof(OEOJNKKHKFGDLECDGPFOBNODIPDMIOAGLKDH), height);
+        public void SetHeight(double height) => Set("Height", height);
 
-        public void BOIEKKJNHPLELPIILHJFFENECDHBGEGCAHMB(double depth) => Set(nameof(BOIEKKJNHPLELPIILHJFFENECDHBGEGCAHMB), depth);
+        public void SetDepth(double depth) => Set("Depth", depth);
 
-        public void IPBJHJFKMEAMOEKLKINHIDNPNIFCENKINDMD(double roundingRadius) => Set(nameof(IPBJHJFKMEAMOEKLKINHIDNPNIFCENKINDMD), roundingRadius);
+        public void SetRoundingRadius(double roundingRadius) => Set("RoundingRadius", roundingRadius);
 
         protected void Set(string parameterName, string value) => familySymbol.LookupParameter(parameterName).Set(value);
 

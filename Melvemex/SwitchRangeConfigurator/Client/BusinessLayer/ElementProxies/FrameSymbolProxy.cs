@@ -11,22 +11,22 @@ namespace Melvemex.SwitchRangeConfigurator.Client.BusinessLayer.ElementProxies
         {
         }
 
-        public void OMHIGBBCGKOJOKMOPEBOKHOJGHAIPALCONIL(string frameType) => Set(nameof(OMHIGBBCGKOJOKMOPEBOKHOJGHAIPALCONIL), frameType);
+        public void SetFrameType(string frameType) => Set("FrameType", frameType);
 
-        public void APKBAKEGBIEPIDNGHBINPFDGMPEKKHFOBNOO(int numberOfGangs) => Set(nameof(APKBAKEGBIEPIDNGHBINPFDGMPEKKHFOBNOO), numberOfGangs);
+        public void SetNumberOfGangs(int numberOfGangs) => Set("NumberOfGangs", numberOfGangs);
 
-        public void KNBCALKMNEOHLIILOJCLHKCEHDCELJFIHHLN(double gangWidth) => Set(nameof(KNBCALKMNEOHLIILOJCLHKCEHDCELJFIHHLN), gangWidth);
+        public void SetGangWidth(double gangWidth) => Set("GangWidth", gangWidth);
 
-        public void OAOEIMAIIJCGEMBANMJMOCLLNBLILHGAHBOD(double gangHeight) => Set(nameof(OAOEIMAIIJCGEMBANMJMOCLLNBLILHGAHBOD), gangHeight);
+        public void SetGangHeight(double gangHeight) => Set("GangHeight", gangHeight);
 
-        public void MKBNCGDBEPILJLBEHILENKKABDGMIMBCLNKL(double roundingGang) => Set(nameof(MKBNCGDBEPILJLBEHILENKKABDGMIMBCLNKL), roundingGang);
+        public void SetRoundingGang(double roundingGang) => Set("RoundingGang", roundingGang);
 
-        public void FPLKEDIAIILNMHGOAKDNEEMKKJPHBOBBHAMN(double thickness) => Set(nameof(FPLKEDIAIILNMHGOAKDNEEMKKJPHBOBBHAMN), thickness);
+        public void SetThickness(double thickness) => Set("Thickness", thickness);
 
-        public void GMLIBPHAHJOKNLFEPFMFFOPCIIDKCKHLONLN(double angle) => Set(nameof(GMLIBPHAHJOKNLFEPFMFFOPCIIDKCKHLONLN), angle);
+        public void SetFirstAngle(double angle) => Set("FirstAngle", angle);
 
-        public void LOHJFHLADANNKMCJCDJJNAADCDFFKKIGJPLN(double angle) => Set(nameof(LOHJFHLADANNKMCJCDJJNAADCDFFKKIGJPLN), angle);
+        public void SetSecondAngle(double angle) => Set("SecondAngle", angle);
 
-        public void JILJPNFAIEJJKGMPHPBKKHFEOBGFMOGFKOEN(double angle) => Set(nameof(JILJPNFAIEJJKGMPHPBKKHFEOBGFMOGFKOEN), angle);
+        public void SetThirdAngle(double angle) => Set("ThirdAngle", angle);
     }
 }
