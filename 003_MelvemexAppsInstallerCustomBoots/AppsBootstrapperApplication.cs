@@ -35,7 +35,6 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
             // without detecting or installing anything itself.
             if (CheckElevationRequired())
             {
-                var args = string.Join(" ", Command.GetCommandLineArgs());
                 Engine.Quit(RunElevated(this.Engine, Command));
                 return;
             }
@@ -44,12 +43,12 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
             // interactive one.
             if (Command.Display == Display.Full)
             {
-                Mutex _mutex;
-                bool _isNew;
+                Mutex mutex;
+                bool isNew;
                 // The mutex is named after the product, so a second interactive launch of the same
                 // product finds it already owned and exits with code 0.
-                _mutex = new Mutex(true, Application.ProductName, out _isNew);
-                if (!_isNew)
+                mutex = new Mutex(true, Application.ProductName, out isNew);
+                if (!isNew)
                 {
                     Engine.Log(LogLevel.Verbose, "Application is already running...Closing the newly started application");
                     Engine.Quit(0);
@@ -58,7 +57,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
                 RunInstallation(bootstrapper);
                 // Released on this thread after the dispatcher loop ends. Running the installation
                 // on another thread would make the release throw.
-                _mutex.ReleaseMutex();
+                mutex.ReleaseMutex();
                 return;
             }
             Engine.Log(LogLevel.Verbose, string.Format("Operation being performed is {0}", BootstrapperApplicationModel.Operation));
@@ -95,7 +94,6 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp
             info.UseShellExecute = true;
             info.WorkingDirectory = engine.StringVariables["WixBundleOriginalSourceFolder"];
             info.FileName = Path.GetFileName(Application.ExecutablePath);
-            var runningProcesses = Process.GetProcessesByName(info.FileName);
             var args = string.Empty;
             switch (command.Action)
             {
