@@ -1111,7 +1111,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
                 storeAtMachine.Open(OpenFlags.ReadOnly);
                 try
                 {
-                    var certthumbprint = GetBurnVariable("CERTTHUMBPRINT").ToString();
+                    var certthumbprint = GetBurnVariable("CERTTHUMBPRINT");
 
                     LogMessage("The certificate thumbprint is " + certthumbprint);
 

@@ -21,8 +21,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
         public ICommand OnMouseLeftButtonDown { get; private set; }
         public BaseViewModel(IRegionManager regMan, IEventAggregator eg) {
             _model = AppsBootstrapperApplication.BootstrapperApplicationModel;
-            // ToString on a string only copies it; a missing variable would throw here.
-            this.RibbonName = _model.GetBurnVariable("RIBBONNAME").ToString().ToLowerInvariant();
+            this.RibbonName = _model.GetBurnVariable("RIBBONNAME").ToLowerInvariant();
             var AppName = _model.GetBurnVariable("APPNAME");
             this.AppName = AppName;
             // Strips a leading ribbon name from the shown app name, except for "MEP Content

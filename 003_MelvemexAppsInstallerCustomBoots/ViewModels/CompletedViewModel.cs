@@ -72,7 +72,6 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
                 if (File.Exists(pluginFilePath) && IsPluginVisible)
                 {
                     _model.LogMessage($"Displaying Plugin located at {pluginFilePath}");
-                    Uri pluginUri = new Uri(pluginFilePath, UriKind.Absolute);
                     string xamlString = File.ReadAllText(pluginFilePath);
                     PluginImageSource = XamlReader.Parse(xamlString) as DrawingImage;
                 }

@@ -73,7 +73,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
             // because its location cannot change.
             InstallDir = _model.GetBurnVariable("INSTALLDIRAPP");
             InstButtonText = _model.Operation.ToString();
-            FolderNameSuffix = $"MEPcontent\\{_model.GetBurnVariable("APPNAME").ToString()}";
+            FolderNameSuffix = $"MEPcontent\\{_model.GetBurnVariable("APPNAME")}";
             InstallSizeText = determineInstallSizeText(getInstallationsizeString(_model.MsiInstallSize));
             // The folder is fixed once the app is installed; canBrowse applies the same rule to
             // the browse button.

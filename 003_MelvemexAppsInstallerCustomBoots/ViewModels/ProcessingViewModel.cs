@@ -159,10 +159,10 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
                         _model.LogMessage("Elevation prompt was cancelled..Aborting the installation");
                         // Navigation must run on the UI dispatcher because this callback runs on
                         // the engine thread.
-                        AppsBootstrapperApplication.Dispatcher.Invoke((Action)(() =>
+                        AppsBootstrapperApplication.Dispatcher.Invoke(() =>
                         {
                             GenericViewModel.NavigateToRegion("ProcessAbortedView");
-                        }));
+                        });
                     }
                     else
                     {
@@ -171,10 +171,10 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
                         if (_model.FinalResult != 0)
                         {
                             _model.LogMessage("Elevation prompt was not cancelled");
-                            AppsBootstrapperApplication.Dispatcher.Invoke((Action)(() =>
+                            AppsBootstrapperApplication.Dispatcher.Invoke(() =>
                             {
                                 GenericViewModel.NavigateToRegion("GeneralMessageView");
-                            }));
+                            });
                         }
                         else
                         {
@@ -185,31 +185,31 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
                             {
                                 case Operation.Install:
                                     ProcessStatus = "Installed...";
-                                    AppsBootstrapperApplication.Dispatcher.Invoke((Action)(() =>
+                                    AppsBootstrapperApplication.Dispatcher.Invoke(() =>
                                     { 
                                         GenericViewModel.NavigateToRegion("CompletedView");                                      
-                                    }));
+                                    });
                                     break;
                                 case Operation.Update:
                                     ProcessStatus = "Updated...";
-                                    AppsBootstrapperApplication.Dispatcher.Invoke((Action)(() =>
+                                    AppsBootstrapperApplication.Dispatcher.Invoke(() =>
                                     {
                                         GenericViewModel.NavigateToRegion("CompletedView");
-                                    }));
+                                    });
                                     break;
                                 case Operation.Uninstall:
                                     ProcessStatus = "Uninstalled...";
-                                    AppsBootstrapperApplication.Dispatcher.Invoke((Action)(() =>
+                                    AppsBootstrapperApplication.Dispatcher.Invoke(() =>
                                     {
                                         GenericViewModel.NavigateToRegion("GeneralMessageView");
-                                    }));
+                                    });
                                     break;
                                 case Operation.Repair:
                                     ProcessStatus = "Repaired...";
-                                    AppsBootstrapperApplication.Dispatcher.Invoke((Action)(() =>
+                                    AppsBootstrapperApplication.Dispatcher.Invoke(() =>
                                     {
                                         GenericViewModel.NavigateToRegion("GeneralMessageView");
-                                    }));
+                                    });
                                     break;
                                 case Operation.Cache:
                                     break;
