@@ -22,14 +22,14 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
         public BaseViewModel(IRegionManager regMan, IEventAggregator eg) {
             _model = AppsBootstrapperApplication.BootstrapperApplicationModel;
             this.RibbonName = _model.GetBurnVariable("RIBBONNAME").ToLowerInvariant();
-            var AppName = _model.GetBurnVariable("APPNAME");
-            this.AppName = AppName;
+            var appName = _model.GetBurnVariable("APPNAME");
+            this.AppName = appName;
             // Strips a leading ribbon name from the shown app name, except for "MEP Content
             // Browser" in any spacing or case.
-            if (!AppName.Replace(" ", "").Equals("mepcontentbrowser", StringComparison.OrdinalIgnoreCase) &&
-                AppName.StartsWith(RibbonName, StringComparison.OrdinalIgnoreCase)) {
+            if (!appName.Replace(" ", "").Equals("mepcontentbrowser", StringComparison.OrdinalIgnoreCase) &&
+                appName.StartsWith(RibbonName, StringComparison.OrdinalIgnoreCase)) {
                 // Example: ribbon "acme", APPNAME "Acme Tools" shows "Tools".
-                this.AppName = AppName.Remove(0, RibbonName.Length).TrimStart();
+                this.AppName = appName.Remove(0, RibbonName.Length).TrimStart();
             }
             _regionManager = regMan;
             GenericViewModel = new GenericViewModel(_model);

@@ -20,7 +20,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
     /// </summary>
     public class CompletedViewModel 
     {
-        public BootstrapperApplicationModel _model { get; private set; }
+        private BootstrapperApplicationModel _model;
         public GenericViewModel GenericViewModel { get; private set; }
         public ImageSource AddinImageSource { get; private set; }
         public ImageSource PluginImageSource { get; private set; }

@@ -102,13 +102,13 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
         /// name.
         /// </summary>
         private void PopulateLogFiles() {
-            FileInfo fi = new FileInfo(_model.GetBurnVariable("WixBundleLog"));
+            FileInfo logFile = new FileInfo(_model.GetBurnVariable("WixBundleLog"));
             // Example: "Setup.log" gives pattern "Setup*", matching "Setup_001_pkg.log" and other
             // package logs.
-            var pathDir = Directory.GetFiles(fi.DirectoryName, string.Format("{0}*"
-                                , fi.Name.Substring(0, fi.Name.Length - fi.Extension.Length))
+            var files = Directory.GetFiles(logFile.DirectoryName, string.Format("{0}*"
+                                , logFile.Name.Substring(0, logFile.Name.Length - logFile.Extension.Length))
                             );
-            foreach (var item in pathDir) {
+            foreach (var item in files) {
                 LogFiles.Add(item);
             }
         }

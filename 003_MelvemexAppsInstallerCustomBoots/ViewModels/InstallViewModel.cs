@@ -65,7 +65,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
             _ea.GetEvent<EventAggregatorInstallScopeRelay>().Subscribe(setShieldVisibilityValue);
 
             IsFreshInstall = !_model.IsAppAlreadyInstalled;
-            BrowseFolder = new DelegateCommand(brwFolder, canBrowse);
+            BrowseFolder = new DelegateCommand(browseFolder, canBrowse);
             NavigateToUri = new DelegateCommand<object>(execNavigateToUri);
             ProcessInstallation = new DelegateCommand(processInstallation);
             bShieldVisibility = _model.IsInstallPerMachine;
@@ -142,15 +142,15 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
         /// Only resets the folder when the scope actually changes. This keeps a folder the user
         /// browsed to if the same scope is applied again.
         /// </summary>
-        private void setShieldVisibilityValue(bool obj)
+        private void setShieldVisibilityValue(bool isPerMachine)
         {
-            if (_model.IsInstallPerMachine != obj)
+            if (_model.IsInstallPerMachine != isPerMachine)
             {
-                InstallDir = obj ? Path.Combine(Environment.ExpandEnvironmentVariables("%ProgramW6432%"), FolderNameSuffix) : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), FolderNameSuffix);
+                InstallDir = isPerMachine ? Path.Combine(Environment.ExpandEnvironmentVariables("%ProgramW6432%"), FolderNameSuffix) : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), FolderNameSuffix);
             }
             // The model and the bound shield flag are set together so that UpdateBurnVariables
             // sees the same scope as the model.
-            _model.IsInstallPerMachine = bShieldVisibility = obj;
+            _model.IsInstallPerMachine = bShieldVisibility = isPerMachine;
         }
 
         private string getInstallationsizeString(long installSize)
@@ -169,16 +169,16 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
             Process.Start(uri.ToString());
         }
 
-        private void brwFolder()
+        private void browseFolder()
         {
-            System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             // The new-folder button is turned off, so only a folder that already exists can be
             // picked.
-            folderBrowserDialog1.ShowNewFolderButton = false;
-            folderBrowserDialog1.Description = "Choose folder...";
-            if (folderBrowserDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            folderBrowserDialog.ShowNewFolderButton = false;
+            folderBrowserDialog.Description = "Choose folder...";
+            if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                InstallDir = folderBrowserDialog1.SelectedPath;
+                InstallDir = folderBrowserDialog.SelectedPath;
             }
         }
 

@@ -9,7 +9,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
     /// </summary>
     public class ProcessAbortedViewModel {
         public GenericViewModel GenericViewModel { get; private set; }
-        public BootstrapperApplicationModel _model { get; private set; }
+        private BootstrapperApplicationModel _model;
         public string ProcessAbortedLB { get; private set; }
         public string ProcessAbortedTBL { get; private set; }
         public ProcessAbortedViewModel() {
