@@ -64,7 +64,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         /// <summary>
         /// Transmitter client instance for the Installer Data Analytics Transmitter.
         /// </summary>
-        private readonly IDataAnalyticsTransmitter InstallerDATransClient;
+        private readonly IDataAnalyticsTransmitter _transmitter;
 
         /// <summary>
         /// List of features found installed in the registry.
@@ -178,7 +178,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         /// <summary>
         /// ExitStatus of Previous Installation Uninstallation
         /// </summary>
-        public int iStatusPreviousUninstall { get; set; }
+        public int PreviousUninstallExitCode { get; set; }
 
         /// <summary>
         /// Property indicating current installer state.
@@ -238,7 +238,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             AvailablePlatforms = new List<string>();
 
             //Instantiate the transmitter instance
-            InstallerDATransClient = new InstallerDATransmitter(GetBurnVariable("APPCLIENTID"), GetBurnVariable("VERSIONAPP")).InstallerDATransmitterClient;
+            _transmitter = new InstallerDATransmitter(GetBurnVariable("APPCLIENTID"), GetBurnVariable("VERSIONAPP")).InstallerDATransmitterClient;
 
             //Get Installed Packages based on UpgradeCode(s)
             getInstalledPackages();
@@ -351,9 +351,9 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
                 LogMessage("MSI package APPMSI sucessfully processed.. Attempting to remove the previous version..");
 
                 LogMessage("Attempting to uninstall previous version...");
-                iStatusPreviousUninstall = new InstallerUnregistrationHelper(this).UninstallPreviousBundle();
+                PreviousUninstallExitCode = new InstallerUnregistrationHelper(this).UninstallPreviousBundle();
 
-                LogMessage($"Previous version uninstallation status(exitcode): {iStatusPreviousUninstall}");
+                LogMessage($"Previous version uninstallation status(exitcode): {PreviousUninstallExitCode}");
             }
         }
 
@@ -602,31 +602,31 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         private void calcVariablesFromBundleID(string bundleId, bool msiDetectionReq)
         {
             //Defaulting Msi Product Code to empty in case no package is found.
-            string Prodcode = string.Empty;
+            string productCode = string.Empty;
 
             //First get the Msi product code based on the bundle id.
             BundlePackages permachinePackage = DetectedPackages.Find(y => (y.bundleId.Equals(bundleId, StringComparison.OrdinalIgnoreCase) && y.isperuser.Equals("0")));
             if(permachinePackage !=null)
             {
-                Prodcode = permachinePackage.productcode;
+                productCode = permachinePackage.productcode;
             }
             else
             {
                 BundlePackages peruserPackage = DetectedPackages.Find(y => (y.bundleId.Equals(bundleId, StringComparison.OrdinalIgnoreCase) && y.isperuser.Equals("1")));
                 if (peruserPackage != null)
                 {
-                    Prodcode = peruserPackage.productcode;
+                    productCode = peruserPackage.productcode;
                 }
             }
 
             // When no product code is found, isMsiDetectionRequired keeps its current value, so
             // related-MSI detection still runs.
-            if (!string.IsNullOrWhiteSpace(Prodcode))
+            if (!string.IsNullOrWhiteSpace(productCode))
             {
-                LogMessage($"MSI package with product code {Prodcode} installed as a part of bundle with product code {bundleId}");
+                LogMessage($"MSI package with product code {productCode} installed as a part of bundle with product code {bundleId}");
 
                 //Calculate Installdir, PerUser , Version and Features based on Msi Product code
-                detParamsFromMsiProdCode(Prodcode);                
+                detParamsFromMsiProdCode(productCode);                
 
                 //Set the value of the Msi Detection determined based on the parameter
                 isMsiDetectionRequired = msiDetectionReq;
@@ -1187,7 +1187,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
                 if (!string.IsNullOrWhiteSpace(GetBurnVariable("APPCLIENTID")))
                 {
                     //Prepare the model and send the data.
-                    InstallerDATransClient.Send(new AppInstallerEventModel(instType,appinstallstatus));
+                    _transmitter.Send(new AppInstallerEventModel(instType,appinstallstatus));
                     LogMessage("Attempt to send information to DataAnalytics...Successfull");
                 }
                 else

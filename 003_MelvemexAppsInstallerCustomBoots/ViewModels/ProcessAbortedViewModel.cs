@@ -18,7 +18,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels {
             ProcessAbortedLB = "Setup was interrupted";
             // 1223 picks the text saying the previous version is still installed and must be
             // removed by hand.
-            if (_model.iStatusPreviousUninstall == 1223) {
+            if (_model.PreviousUninstallExitCode == 1223) {
                 ProcessAbortedTBL = string.Format("The {0} setup was interrupted. Your system has been modified. However, the previous version({1}) is not uninstalled. Please remove it manually from the Control Panel."
                     , _model.GetBurnVariable("APPNAME")
                     , _model.InstalledVersion);

@@ -154,7 +154,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
                     _model.LogMessage("Checking if the Elevation prompt was cancelled");
                     //If yes - this means that the user pressed cancel when asked for UAC elevation of access to the Per-Machine Folder.
                     //If no- this means that the user granted UAC elevation for the Per-Machine folder or the installation was PerUser or Uninstall. In these cases, we want to continue with the installation / attempt to uninstall
-                    if ((_model.IsInstallPerMachine && _model.GetBurnVariable("WixBundleElevated") != "1") || (_model.iStatusPreviousUninstall == 1223))
+                    if ((_model.IsInstallPerMachine && _model.GetBurnVariable("WixBundleElevated") != "1") || (_model.PreviousUninstallExitCode == 1223))
                     {
                         _model.LogMessage("Elevation prompt was cancelled..Aborting the installation");
                         // Navigation must run on the UI dispatcher because this callback runs on
@@ -269,8 +269,8 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.ViewModels
 
                         // The exit code is stored because ApplyComplete treats 1223 as the user
                         // refusing elevation and aborts.
-                        _model.iStatusPreviousUninstall = installerUnregistrationHelper.UninstallPreviousBundle();
-                        _model.LogMessage($"Previous version uninstallation status(exitcode): {_model.iStatusPreviousUninstall.ToString()}");
+                        _model.PreviousUninstallExitCode = installerUnregistrationHelper.UninstallPreviousBundle();
+                        _model.LogMessage($"Previous version uninstallation status(exitcode): {_model.PreviousUninstallExitCode}");
                     }
                 }
             }

@@ -184,7 +184,7 @@ namespace Melvemex.Tests.Burn
                     using (var registration = users.CreateSubKey($@"{user}\{RegistryHelper.RegistrationPath}\{bundle}"))
                         registration.SetValue("QuietUninstallString", exes[(bool)a[0] ? 0 : 1] + " /uninstall /quiet");
                     Detect("-quiet", "PERUSER=0", "OLDAPPNAME=Old", Related + "1.0.0.0,MajorUpgrade", "-package:APPMSI");
-                    var result = new object[] { Model.iStatusPreviousUninstall, users.OpenSubKey($@"{user}\{RegistryHelper.RegistrationPath}\{bundle}") != null,
+                    var result = new object[] { Model.PreviousUninstallExitCode, users.OpenSubKey($@"{user}\{RegistryHelper.RegistrationPath}\{bundle}") != null,
                         Directory.Exists(Path.GetDirectoryName(exes[0])), Directory.Exists(Path.GetDirectoryName(exes[1])) };
                     users.DeleteSubKeyTree(user);
                     Directory.Delete(programData, true);
