@@ -39,7 +39,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         /// <summary>
         /// Msi package id which should be planned
         /// </summary>
-        private string pckToBePlanned = "APPMSI";
+        private string packageToBePlanned = "APPMSI";
 
         /// <summary>
         /// Helper class for AppsBaseVersions to determine if application closure is required.
@@ -54,7 +54,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         /// <summary>
         /// Helper class for Normalizing the Installer.
         /// </summary>
-        private readonly InstallerNormalizationHelper _instNorm;
+        private readonly InstallerNormalizationHelper _normalizationHelper;
 
         /// <summary>
         /// Helper class for methods related to the model.
@@ -227,7 +227,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             InitializeEvents();
 
             //Instantiate NormalizationHelper
-            _instNorm = new InstallerNormalizationHelper(this);
+            _normalizationHelper = new InstallerNormalizationHelper(this);
 
             _appsBaseVersions = new AppsBaseVersions();
 
@@ -289,7 +289,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
                 IsCloseApplicationsRequired = false;
             }
 
-            MsiInstallSize = _instNorm.getInstallsizeLong();
+            MsiInstallSize = _normalizationHelper.getInstallsizeLong();
 
             // An ARP-resumed run or an uninstall gets no DetectRelatedBundle callback for this
             // bundle, so the installed state is rebuilt from the bundle's own provider key.
@@ -687,7 +687,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             {
                 // This runs at register time, not at apply time, because a downgrade may never
                 // reach apply. Uninstall skips it, since the entry is being removed.
-                _instNorm.correctSizeInRegistry();
+                _normalizationHelper.correctSizeInRegistry();
             }
             else
             {
@@ -726,12 +726,12 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
             if (Operation != Operation.Uninstall)
             {
                 //Deletes the previous bundle registry                
-                _instNorm.deleteOldBundleRegistration();
+                _normalizationHelper.deleteOldBundleRegistration();
             }
             else
             {
                 //Remove the related bundle cache or else the cache will stay in uninstall scenario
-                _instNorm.removeBundlePackageCache();
+                _normalizationHelper.removeBundlePackageCache();
 
                 // Sanitary check only in case of perMachine.. Check if there is any regkey apart from the bundleid.
                 if (IsInstallPerMachine)
@@ -996,7 +996,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         {
             // Every package except the chosen MSI is excluded from the plan, so only one package
             // is ever executed.
-            if (!e.PackageId.Equals(pckToBePlanned, StringComparison.OrdinalIgnoreCase))
+            if (!e.PackageId.Equals(packageToBePlanned, StringComparison.OrdinalIgnoreCase))
             {
                 LogMessage($"Setting state of package {e.PackageId} to None");
                 e.State = RequestState.None;
@@ -1026,15 +1026,15 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Models
         public void PlanAction(LaunchAction action)
         {                   
             // This must be called before Engine.Plan, because PlanPackageBegin reads
-            // pckToBePlanned while planning. With PERUSER other than "1", the per-machine package
+            // packageToBePlanned while planning. With PERUSER other than "1", the per-machine package
             // stays the default.
             if (GetBurnVariable("PERUSER").Equals("1"))
             {
                 // for current user const cert installation message (bacause only current user burn runs with per=1)
-                pckToBePlanned = "APPMSI_PERUSER";
+                packageToBePlanned = "APPMSI_PERUSER";
             }
 
-            LogMessage($"Msi package to be planned is {pckToBePlanned}");
+            LogMessage($"Msi package to be planned is {packageToBePlanned}");
 
             LogMessage($"Planning action..{action.ToString()}");
             AppsBootstrapperApplication.Engine.Plan(action);            
