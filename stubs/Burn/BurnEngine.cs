@@ -66,7 +66,7 @@ namespace Burn
             foreach (var arg in args)
             {
                 var name = arg.Split(':')[0].ToLowerInvariant();
-                var v = arg.Substring(name.Length).TrimStart(':').Split(',');
+                var parts = arg.Substring(name.Length).TrimStart(':').Split(',');
                 switch (name)
                 {
                     case "-quiet": case "-silent": display = Display.None; break;
@@ -75,16 +75,16 @@ namespace Burn
                     case "-repair": action = LaunchAction.Repair; break;
                     case "-modify": action = LaunchAction.Modify; break;
                     case "-package":
-                        Packages.Add(new Package { Id = v[0], PerMachine = !v.Contains("peruser"), ExitCode = v.Where(x => x.StartsWith("exit=")).Select(x => int.Parse(x.Substring(5))).FirstOrDefault() });
+                        Packages.Add(new Package { Id = parts[0], PerMachine = !parts.Contains("peruser"), ExitCode = parts.Where(x => x.StartsWith("exit=")).Select(x => int.Parse(x.Substring(5))).FirstOrDefault() });
                         break;
                     case "-feature":
-                        Find(v[0]).Features.Add(new Feature { Id = v[1], Detected = v.Length > 2 ? Parse<FeatureState>(v[2]) : FeatureState.Absent });
+                        Find(parts[0]).Features.Add(new Feature { Id = parts[1], Detected = parts.Length > 2 ? Parse<FeatureState>(parts[2]) : FeatureState.Absent });
                         break;
                     case "-related-bundle":
-                        RelatedBundles.Add(Related(v, 0));
+                        RelatedBundles.Add(Related(parts, 0));
                         break;
                     case "-related-msi":
-                        Find(v[0]).RelatedMsis.Add(Related(v, 1));
+                        Find(parts[0]).RelatedMsis.Add(Related(parts, 1));
                         break;
                     default:
                         if (!arg.Contains("=")) throw new ArgumentException("Unknown argument: " + arg);
@@ -102,7 +102,7 @@ namespace Burn
 
         static T Parse<T>(string s) => (T)Enum.Parse(typeof(T), s, true);
         static void SetField(object boxed, string name, object value) => typeof(Command).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(boxed, value);
-        static RelatedItem Related(string[] v, int i) => new RelatedItem { Id = v[i], Version = new Version(v[i + 1]), Operation = Parse<RelatedOperation>(v[i + 2]), PerMachine = !v.Contains("peruser") };
+        static RelatedItem Related(string[] parts, int i) => new RelatedItem { Id = parts[i], Version = new Version(parts[i + 1]), Operation = Parse<RelatedOperation>(parts[i + 2]), PerMachine = !parts.Contains("peruser") };
         Package Find(string id) => Packages.First(p => p.Id == id);
 
         /// <summary>Burn's part of the start: the bootstrapper application is created through its factory, which reads the wix.bootstrapper/host section.</summary>
