@@ -23,21 +23,21 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
         public int UninstallPreviousBundle()
         {
             int exitCode = 0;
-            foreach (var bndlReginfo in _oldPMBundlePrdCodes)
+            foreach (var registration in _oldPMBundlePrdCodes)
             {
-                _model.LogMessage($"Removing per machine bundle {bndlReginfo.BundleProductCode} corresponding to version {bndlReginfo.BundleVersion}");
+                _model.LogMessage($"Removing per machine bundle {registration.BundleProductCode} corresponding to version {registration.BundleVersion}");
 
-                RegistryKey prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(bndlReginfo.BundleProductCode, _model.GetBurnVariable("OLDAPPNAME"));
+                RegistryKey prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(registration.BundleProductCode, _model.GetBurnVariable("OLDAPPNAME"));
 
                 if (prevBundleRegHKeyUsers == null)
-                    prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(bndlReginfo.BundleProductCode, _model.GetBurnVariable("BUNDLEUPGRADECODE"));
+                    prevBundleRegHKeyUsers = getPrevPMBndlRegFromHkeyUsers(registration.BundleProductCode, _model.GetBurnVariable("BUNDLEUPGRADECODE"));
 
                 try
                 {
-                    string quietUninstallString = bndlReginfo.QuietUninstallString;
+                    string quietUninstallString = registration.QuietUninstallString;
 
                     if (String.IsNullOrEmpty(quietUninstallString))
-                        quietUninstallString = getQuietUninstallString(prevBundleRegHKeyUsers, bndlReginfo.BundleProductCode);
+                        quietUninstallString = getQuietUninstallString(prevBundleRegHKeyUsers, registration.BundleProductCode);
 
                     if (!String.IsNullOrWhiteSpace(quietUninstallString))
                     {
@@ -48,7 +48,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
                         {
                             if (prevBundleRegHKeyUsers != null)
                             {
-                                prevBundleRegHKeyUsers.DeleteSubKeyTree(bndlReginfo.BundleProductCode);
+                                prevBundleRegHKeyUsers.DeleteSubKeyTree(registration.BundleProductCode);
                                 FileInfo fileinfo = new FileInfo(getUninstallExecutable(quietUninstallString));
                                 _model.LogMessages(NativeMethodsHelper.DeleteDirectory(fileinfo.DirectoryName));
                             }
@@ -61,7 +61,7 @@ namespace Melvemex.Apps.Installer.CustomBootstrapperApp.Classes
                 }
                 catch(Exception ex)
                 {
-                    _model.LogMessage($"Exception occured while trying to uninstall bundle upgrade code {bndlReginfo}. Exception message:{ex.Message}");
+                    _model.LogMessage($"Exception occured while trying to uninstall bundle upgrade code {registration}. Exception message:{ex.Message}");
                 }
                 finally
                 {
