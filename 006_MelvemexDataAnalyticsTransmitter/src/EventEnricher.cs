@@ -40,7 +40,7 @@ namespace Melvemex.DataAnalytics.Transmitter
 
             if (baseModel is AppEventModel appEvent)
             {
-                ((BaseModel)appEvent).Host = HostModel.Value;
+                appEvent.Host = HostModel.Value;
                 appEvent.Client = _client;
                 appEvent.Platform = _platform;
                 // The language and localization callbacks are evaluated on every event, so their

@@ -1,5 +1,4 @@
 using AutoMapper;
-using EnumExtensions = Melvemex.DataAnalytics.Transmitter.EnumExtensions;
 
 namespace Melvemex.DataAnalytics.Transmitter
 {
@@ -85,7 +84,7 @@ namespace Melvemex.DataAnalytics.Transmitter
             {
                 Name = fileNameWithoutExtension
             };
-            ((Elasticsearch.Ecs.FileModel)fileModel).Extension = extension;
+            fileModel.Extension = extension;
 
             return fileModel;
         }
